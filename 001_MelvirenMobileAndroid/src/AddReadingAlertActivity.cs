@@ -18,7 +18,7 @@ namespace Melviren.Mobile.Android
 			base.OnCreate(bundle);
 			this.SetContentView(Resource.Layout.webview);
 
-			var webView = this.FindViewById<WebView>(Resource.Id.webview);
+			var webView = this.FindViewById<WebView>(Resource.Id.webView);
 			webView.Settings.JavaScriptEnabled = true;
 			webView.SetWebViewClient(new ActivityWebViewClient(this, this));
 

@@ -3,10 +3,6 @@ using Android.Support.V4.App;
 using Android.Content;
 using Android.Media;
 
-using Melviren.Mobile.Android.Services;
-using Melviren.Mobile.Shared.Services;
-using Melviren.Mobile.Shared;
-using Melviren.Core.Services;
 using Melviren.Core.Response;
 
 namespace Melviren.Mobile.Android

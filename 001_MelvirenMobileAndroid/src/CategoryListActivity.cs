@@ -8,7 +8,6 @@ using Melviren.Core.Client;
 using System;
 using Android.Content;
 using Android.Util;
-using Android.Text;
 
 namespace Melviren.Mobile.Android
 {
@@ -19,7 +18,7 @@ namespace Melviren.Mobile.Android
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.WebView);
-            var webView = FindViewById<global::Android.Webkit.WebView>(Resource.Id.webView);
+            var webView = FindViewById<global::Android.Webkit.WebView>(Resource.Id.WebView);
             webView.Settings.JavaScriptEnabled = true;
             webView.SetWebViewClient(new ActivityWebViewClient(this, this));
 

@@ -101,7 +101,7 @@ namespace Melviren.Mobile.Android
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.WebViewLayout);
-            var webView = FindViewById<WebView>(Resource.Id.hybridWebView);
+            var webView = FindViewById<WebView>(Resource.Id.webkit_hybrid);
             webView.Settings.JavaScriptEnabled = true;
             // No cache setting is made here, unlike the records screen, so the WebView default
             // caching applies.

@@ -125,7 +125,7 @@ namespace Melviren.Mobile.Android
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.WebViewLayout);
-            var webView = FindViewById<WebView>(Resource.Id.hybridWebView);
+            var webView = FindViewById<WebView>(Resource.Id.webkit_hybrid);
             webView.Settings.JavaScriptEnabled = true;
             // Caching is off so the generated page always reflects the current UserState.
             webView.Settings.CacheMode = CacheModes.NoCache;

@@ -6,7 +6,6 @@ using Android.Webkit;
 using Melviren.Core.Response;
 using Melviren.Core.Client;
 using System;
-using System.Diagnostics;
 using System.Linq;
 
 namespace Melviren.Mobile.Android

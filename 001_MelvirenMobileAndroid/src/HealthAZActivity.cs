@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Content;
-using Melviren.Core.Shared;
 using Android.Content.PM;
 using Android.Webkit;
 

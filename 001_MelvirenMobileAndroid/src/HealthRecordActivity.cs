@@ -17,7 +17,7 @@ namespace Melviren.Mobile.Android
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.WebView);
-            var webView = FindViewById<global::Android.Webkit.WebView>(Resource.Id.webView);
+            var webView = FindViewById<global::Android.Webkit.WebView>(Resource.Id.WebView);
             webView.Settings.JavaScriptEnabled = true;
             webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
             webView.Settings.SetAppCacheEnabled(false);

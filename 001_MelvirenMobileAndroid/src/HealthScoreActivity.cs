@@ -7,7 +7,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Webkit;
 
-using Melviren.Mobile.Android.Classes;
 using Melviren.Core.Response;
 using Melviren.Mobile.Android.Views;
 using System.Web;

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Melviren.Core.Enums;
 
 namespace Melviren.Mobile.Android
 {

@@ -18,7 +18,7 @@ namespace Melviren.Mobile.Android
 			base.OnCreate(bundle);
 			this.SetContentView(Resource.Layout.webview);
 
-			webView = this.FindViewById<WebView>(Resource.Id.webview);
+			webView = this.FindViewById<WebView>(Resource.Id.webView);
 			webView.Settings.JavaScriptEnabled = true;
 			LoadSnapshot();
 		}

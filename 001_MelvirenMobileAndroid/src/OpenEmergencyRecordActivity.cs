@@ -13,7 +13,6 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using Melviren.Core.Response;
-using Melviren.Core.Static;
 
 namespace Melviren.Mobile.Android
 {

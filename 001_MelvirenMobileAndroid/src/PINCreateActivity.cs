@@ -6,13 +6,11 @@ using Android.Content.PM;
 using Android.Webkit;
 using Android.OS;
 
-using Melviren.Mobile.Android.Classes;
 using Melviren.Mobile.Android.Views;
 using Melviren.Core.Request;
 using Melviren.Core.Client;
 using Android.Util;
 using Melviren.Core;
-using Android.Locations;
 using Xamarin.Auth;
 using Android.Graphics;
 using System.IO;

@@ -17,12 +17,8 @@ namespace Melviren.Mobile.Android
     using global::Android.Webkit;
     using System.Timers;
     using System.Threading.Tasks;
-    using Xamarin.Essentials;
-    using Application = Xamarin.Essentials.Platform;
     using Mobile.Android.Views;
     using System.Linq;
-    using Mobile.Android.Utilities;
-    using global::Android.Views.InputMethods;
 
     [Activity(Label = "Home", ScreenOrientation = global::Android.Content.PM.ScreenOrientation.Portrait)]
 	public class ProfileActivity : Activity
@@ -540,14 +536,14 @@ namespace Melviren.Mobile.Android
                                 {
                                     // Joins the alert messages with one newline between them,
                                     // without a leading newline.
-                                    if(String.IsNullOrEmpty(messages) == false) { messages += Environment.NewLine; }
+                                    if(String.IsNullOrEmpty(messages) == false) { messages += System.Environment.NewLine; }
                                     messages += message;
                                 }
                             }
 
                             if (!String.IsNullOrEmpty(messages))
                             {
-                                Toast.MakeText(_context, "The following readings recorded from Quavilor Health were not normal for you." + Environment.NewLine + messages + Environment.NewLine + "The specified health providers, friends or family members will be alerted.", ToastLength.Long).Show();
+                                Toast.MakeText(_context, "The following readings recorded from Quavilor Health were not normal for you." + System.Environment.NewLine + messages + System.Environment.NewLine + "The specified health providers, friends or family members will be alerted.", ToastLength.Long).Show();
                             }
 
                             /* Force updating of the profile view to show latest record */

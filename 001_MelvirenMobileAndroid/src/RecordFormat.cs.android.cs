@@ -6,7 +6,6 @@ using System.Reflection;
 using System.IO;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using Xamarin.Essentials;
 using Xamarin.Auth;
 using Melviren.Core;
 using Melviren.Core.Response;

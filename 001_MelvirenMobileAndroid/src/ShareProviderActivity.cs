@@ -267,7 +267,7 @@ namespace Melviren.Mobile.Android
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.WebViewLayout);
-            var webView = FindViewById<WebView>(Resource.Id.hybridWebView);
+            var webView = FindViewById<WebView>(Resource.Id.webkit_hybrid);
             webView.Settings.JavaScriptEnabled = true;
             webView.SetWebViewClient(new ActivityWebViewClient(this, this));
 

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
-using Melviren.Mobile.Android.Utils;
 using Android.Net;
 using Xamarin.Auth;
 using Melviren.Core.Response;

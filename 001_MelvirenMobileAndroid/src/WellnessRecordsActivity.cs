@@ -10,7 +10,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Android.OS;
-using Melviren.Core.Models;
 
 using Melviren.Mobile.Android.Views;
 

@@ -7,7 +7,6 @@ using Android.Webkit;
 using Android.OS;
 
 using Melviren.Mobile.Android.Views;
-using Melviren.Mobile.Android.Classes;
 using System.Net.Http;
 using Melviren.Core;
 using Melviren.Core.Response;

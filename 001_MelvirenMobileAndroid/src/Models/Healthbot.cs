@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Melviren.Core.Enums;
 using Melviren.Core.Response;
 
 namespace Melviren.Mobile.Android.Models

@@ -14,6 +14,7 @@ namespace System.Runtime.CompilerServices
         Inherited = false)]
     internal sealed partial class NullableAttribute : Attribute
     {
+        public readonly byte[] NullableFlags;
         /// <summary>
         /// A single flag is wrapped in a one-element array so both constructors store the same
         /// shape.

@@ -13,7 +13,7 @@ using Melviren.Core.Response;
     using Melviren.Mobile.Android;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
-    public class AddEditView : AddEditViewBase
+    public class AddEditView : HealthRecordsViewBase
     {
         
         #line 7 "..\..\Views\Home\AddEditView.cshtml"
@@ -796,11 +796,11 @@ Write(selected);
                 
                 #line default
                 #line hidden
-                                                AddEditViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
+                                                HealthRecordsViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
 
-                                                AddEditViewBase.WriteLiteralTo(__razor_attribute_value_writer, "active");
+                                                HealthRecordsViewBase.WriteLiteralTo(__razor_attribute_value_writer, "active");
 
-                                                AddEditViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
+                                                HealthRecordsViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
 
                 
                 #line 289 "..\..\Views\Home\AddEditView.cshtml"
@@ -845,11 +845,11 @@ Write(selected);
                 
                 #line default
                 #line hidden
-                                                AddEditViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
+                                                HealthRecordsViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
 
-                                                AddEditViewBase.WriteLiteralTo(__razor_attribute_value_writer, "active");
+                                                HealthRecordsViewBase.WriteLiteralTo(__razor_attribute_value_writer, "active");
 
-                                                AddEditViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
+                                                HealthRecordsViewBase.WriteLiteralTo(__razor_attribute_value_writer, " ");
 
                 
                 #line 305 "..\..\Views\Home\AddEditView.cshtml"

@@ -89,7 +89,7 @@ namespace Melviren.Mobile.Android.Views
 	
 	#line hidden
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
-    public class CategoryListView : CategoryListViewBase
+    public class CategoryListView : HealthRecordsViewBase
     {
         #line hidden
         #line 2 "CategoryListView.cshtml"

@@ -7,7 +7,7 @@ using Melviren.Core.Response;
 namespace Melviren.Mobile.Android.Views
 {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
-public  class EmergencyContactsView : EmergencyContactsViewBase
+public  class EmergencyContactsView : HealthRecordsViewBase
 {
 #line hidden
 

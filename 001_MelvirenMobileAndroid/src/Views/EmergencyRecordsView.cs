@@ -7,7 +7,6 @@ namespace Melviren.Mobile.Android.Views
     using System.Linq;
     using Melviren.Core.Response;
     #line 1 "EmergencyRecordsView.cshtml"
-    using Melviren.Mobile.Android.Controls;
     
     #line default
     #line hidden

@@ -5,7 +5,7 @@ namespace Melviren.Mobile.Android.Views
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
 
-    public class @FindProvidersView : FindProvidersViewBase
+    public class @FindProvidersView : HealthRecordsViewBase
     {
 
         public List<string> Model

@@ -5,10 +5,9 @@ using System;
 using Melviren.Core;
 using Melviren.Core.Response;
 using Melviren.Mobile.Android;
-using Melviren.Mobile.Android.States;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
-    public class MessagesView : MessagesViewBase
+    public class MessagesView : HealthRecordsViewBase
     {
 
         public override void Execute()

@@ -8,7 +8,7 @@ using Melviren.Core.Response;
 namespace Melviren.Mobile.Android.Views
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
-    public class WellnessSettingsView : WellnessSettingsViewBase
+    public class WellnessSettingsView : HealthRecordsViewBase
     {
         public Melviren.Core.Response.WellnessSettings Model { get; set; }
         public override void Execute()

@@ -1,0 +1,50 @@
+using Melviren.Core.Response;
+
+namespace Melviren.Mobile.Android.Views
+{
+    /// <summary>
+    /// The user's network (providers and connected friends) or provider search results.
+    /// "Provider?Id=" and "Friend?Id=" carry the index in Model.Providers and Model.Friends.
+    /// </summary>
+    public class HealthProvidersView : HealthRecordsViewBase
+    {
+        public ProviderResultsModel Model { get; set; }
+
+        public override void Execute()
+        {
+            WriteLiteral(HybridPage.Start(Model.IsSearchResult ? "Search Results" : "My Network", true));
+            WriteLiteral(HybridPage.Button("FindProvider", "Find a Provider"));
+            WriteLiteral(HybridPage.Button("FriendRequests", "Friend Requests"));
+
+            WriteLiteral(HybridPage.ListStart(Model.IsSearchResult ? "Providers Found" : "My Providers"));
+            if (Model.Providers != null)
+            {
+                for (int i = 0; i < Model.Providers.Count; i++)
+                {
+                    HealthProvider provider = Model.Providers[i];
+                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Provider?Id=" + i + "\"><span><span class=\"item-title\">");
+                    Write(provider.Name);
+                    WriteLiteral("</span> <span class=\"item-des\">");
+                    Write(provider.ProviderType);
+                    WriteLiteral("</span></span></a>\n");
+                }
+            }
+            WriteLiteral(HybridPage.ListEnd);
+
+            if (Model.Friends != null)
+            {
+                WriteLiteral(HybridPage.ListStart("Friends and Family"));
+                for (int i = 0; i < Model.Friends.Count; i++)
+                {
+                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Friend?Id=" + i + "\"><span><span class=\"item-title\">");
+                    Write(Model.Friends[i].Name);
+                    WriteLiteral("</span> <span class=\"item-des\">");
+                    Write(Model.Friends[i].Email);
+                    WriteLiteral("</span></span></a>\n");
+                }
+                WriteLiteral(HybridPage.ListEnd);
+            }
+            WriteLiteral(HybridPage.End(true));
+        }
+    }
+}

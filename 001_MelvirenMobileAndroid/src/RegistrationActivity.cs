@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
-using Melviren.Mobile.Android.Utils;
 using Android.Net;
 using Xamarin.Auth;
 using Melviren.Core.Response;
@@ -262,6 +261,10 @@ namespace Melviren.Mobile.Android
                 {
                     UserState.HealthRecords = records;
                 }
+
+                // ProfileActivity parses the score when it opens, as after a login.
+                var healthScore = await Core.Client.MelvirenHttpClient.GetHealthScore();
+                UserState.MyHealthScore = healthScore != null ? healthScore.Score.ToString() : "50";
 
                 //Get user activity feed
                 var activity = await Core.Client.MelvirenHttpClient.GetHealthFeed();

@@ -39,6 +39,10 @@ namespace Android.OS
     {
     }
 
+    public class Handler : Java.Lang.Object
+    {
+    }
+
     public enum ParcelableWriteFlags
     {
         None = 0,

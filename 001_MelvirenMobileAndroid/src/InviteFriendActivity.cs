@@ -86,9 +86,7 @@ namespace Melviren.Mobile.Android
                         dialog.SetCancelable(false);
                         dialog.SetPositiveButton("OK", delegate { });
                         dialog.Create().Show();
-                        // Returning false hands the "hybrid:" URL back to the WebView to load,
-                        // unlike every other branch, which returns true.
-                        return false;
+                        return true;
                     }
                     else
                     {

@@ -37,7 +37,7 @@ namespace Melviren.Mobile.Android
             // cookies.
             cookieManager.RemoveAllCookie();
 
-            var webpath = Core.Client.MelvirenHttpClient.AuthCookies.GetCookies(new System.Uri("https://app.healthportal.example/"));
+            var webpath = Core.Client.MelvirenHttpClient.AuthCookies.GetCookies(new System.Uri("https://app.melviren.com/"));
 
             for (int i = 0; i < webpath.Count; i++)
             {

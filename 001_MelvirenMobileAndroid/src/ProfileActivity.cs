@@ -1381,7 +1381,7 @@ namespace Melviren.Mobile.Android
         {
             // A non-null result means a pending intent with this request code and intent already
             // exists. NoCreate keeps this check from creating one.
-            return (PendingIntent.GetBroadcast(this, 0, msgServiceIntent, PendingIntentFlags.NoCreate) != null);
+            return (PendingIntent.GetService(this, 0, msgServiceIntent, PendingIntentFlags.NoCreate) != null);
         }
 
         private void SetHealthScoreNotification()

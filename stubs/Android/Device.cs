@@ -512,7 +512,8 @@ namespace Android.Host
             var view = TopWebView;
             string text = view != null
                 ? view.Html ?? view.Url
-                : string.Join(" ", AllViews(Top?.Content).OfType<TextView>().Select(t => t.Text));
+                : string.Join(" ", AllViews(Top?.Content).Select(v => v is TextView t ? t.Text
+                    : v is ImageView i && i.Bitmap != null ? "[image " + i.Bitmap.Width + "x" + i.Bitmap.Height + "]" : null).Where(s => s != null));
             text = Regex.Replace(text ?? "", "<(script|style)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             text = System.Net.WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", " "));
             Print("page: " + Regex.Replace(text, "\\s+", " ").Trim());

@@ -266,7 +266,7 @@ namespace Melviren.Mobile.Android
             /// </summary>
             private void TimerElapsed(object sender, ElapsedEventArgs eventArgs)
             {
-                timer.Stop();
+                ((System.Timers.Timer)sender).Stop();
                 // Timer.Elapsed runs on a thread-pool thread, but toasts and the WebView must be
                 // touched from the UI thread.
                 _activity.RunOnUiThread(() =>

@@ -84,6 +84,8 @@ namespace Android.App
         internal bool Stopped;
         internal bool Finished;
         internal View Content;
+        // The phone the activity runs on; work posted after that phone is gone (a restart) is dropped.
+        readonly Device phone = Device.Current;
 
         public Intent Intent { get; set; }
 
@@ -175,7 +177,7 @@ namespace Android.App
 
         public void RunOnUiThread(Action action)
         {
-            var ui = Device.Current.Ui;
+            var ui = phone.Ui;
             if (ui.OnThread)
             {
                 action();

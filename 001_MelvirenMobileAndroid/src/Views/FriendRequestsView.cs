@@ -19,11 +19,7 @@ namespace Melviren.Mobile.Android.Views
             {
                 for (int i = 0; i < Model.Count; i++)
                 {
-                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Friend?Id=" + i + "\"><span><span class=\"item-title\">");
-                    Write(Model[i].Name);
-                    WriteLiteral("</span> <span class=\"item-des\">");
-                    Write(Model[i].Email);
-                    WriteLiteral("</span></span></a>\n");
+                    WriteLiteral(HybridPage.LinkItem("Friend?Id=" + i, Model[i].Name, Model[i].Email));
                 }
             }
             WriteLiteral(HybridPage.ListEnd);

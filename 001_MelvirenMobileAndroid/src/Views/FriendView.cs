@@ -18,11 +18,8 @@ namespace Melviren.Mobile.Android.Views
                 Write(Model.Photo);
                 WriteLiteral("\">\n");
             }
-            WriteLiteral("<header class=\"section-header\">Name</header>\n<p>");
-            Write(Model.Name);
-            WriteLiteral("</p>\n<header class=\"section-header\">Email Address</header>\n<p>");
-            Write(Model.Email);
-            WriteLiteral("</p>\n");
+            WriteLiteral(HybridPage.Row("Name", Model.Name));
+            WriteLiteral(HybridPage.Row("Email Address", Model.Email));
             if (Model.IsFriendRequest)
             {
                 WriteLiteral(HybridPage.Button("Accept", "Accept"));

@@ -1,5 +1,3 @@
-using Melviren.Core.Response;
-
 namespace Melviren.Mobile.Android.Views
 {
     /// <summary>
@@ -21,12 +19,7 @@ namespace Melviren.Mobile.Android.Views
             {
                 for (int i = 0; i < Model.Providers.Count; i++)
                 {
-                    HealthProvider provider = Model.Providers[i];
-                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Provider?Id=" + i + "\"><span><span class=\"item-title\">");
-                    Write(provider.Name);
-                    WriteLiteral("</span> <span class=\"item-des\">");
-                    Write(provider.ProviderType);
-                    WriteLiteral("</span></span></a>\n");
+                    WriteLiteral(HybridPage.LinkItem("Provider?Id=" + i, Model.Providers[i].Name, Model.Providers[i].ProviderType));
                 }
             }
             WriteLiteral(HybridPage.ListEnd);
@@ -36,11 +29,7 @@ namespace Melviren.Mobile.Android.Views
                 WriteLiteral(HybridPage.ListStart("Friends and Family"));
                 for (int i = 0; i < Model.Friends.Count; i++)
                 {
-                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Friend?Id=" + i + "\"><span><span class=\"item-title\">");
-                    Write(Model.Friends[i].Name);
-                    WriteLiteral("</span> <span class=\"item-des\">");
-                    Write(Model.Friends[i].Email);
-                    WriteLiteral("</span></span></a>\n");
+                    WriteLiteral(HybridPage.LinkItem("Friend?Id=" + i, Model.Friends[i].Name, Model.Friends[i].Email));
                 }
                 WriteLiteral(HybridPage.ListEnd);
             }

@@ -1,10 +1,12 @@
+using System.Net;
+
 namespace Melviren.Mobile.Android.Views
 {
     /// <summary>
     /// Markup shared by the plain views, written through WriteLiteral: the head with the style
     /// sheets and hybrid scripts of the existing views, the navigation bar, buttons, form fields
     /// and the tab bar. Every hybrid link carries a '?', because the activities read the part
-    /// after it unchecked. Only constant text goes in here; data is written by the views.
+    /// after it unchecked. Data that goes in here is HTML-encoded, as Write does.
     /// </summary>
     internal static class HybridPage
     {
@@ -127,6 +129,19 @@ namespace Melviren.Mobile.Android.Views
                 pins += "<input type=\"password\" class=\"text-input\" name=\"PIN" + i + "\" maxlength=\"1\" size=\"1\" inputmode=\"numeric\" pattern=\"[0-9]*\">";
             }
             return pins + "</div>\n";
+        }
+
+        /// <summary>A labelled value.</summary>
+        public static string Row(string label, object value)
+        {
+            return "<header class=\"section-header\">" + label + "</header>\n<p>" + WebUtility.HtmlEncode(value?.ToString()) + "</p>\n";
+        }
+
+        /// <summary>A list entry that opens "hybrid:" + link, with a title and a description.</summary>
+        public static string LinkItem(string link, string title, string description)
+        {
+            return "<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:" + link + "\"><span><span class=\"item-title\">"
+                + WebUtility.HtmlEncode(title) + "</span> <span class=\"item-des\">" + WebUtility.HtmlEncode(description) + "</span></span></a>\n";
         }
 
         /// <summary>Opens a list under a header.</summary>

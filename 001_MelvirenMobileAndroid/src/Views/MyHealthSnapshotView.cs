@@ -24,23 +24,16 @@ namespace Melviren.Mobile.Android.Views
             }
 
             WriteLiteral(HybridPage.Start("Health Snapshot", true));
-            Row("Date", Model.CreateDate.ToString("dd/MM/yyyy HH:mm"));
-            Row("Mood (1 to 5)", Model.Mood);
-            Row("For how long", Model.MoodDuration);
-            Row("Main Concern", Model.MainConcern);
-            Row("Main Symptoms", Model.MainSymptoms);
-            Row("Physical State (1 to 5)", Model.PhysicalState);
-            Row("Wellness Data Included", Model.IncludeWellnessData ? "Yes" : "No");
-            Row("Medical Record Included", record);
-            Row("Shared With", Model.ProviderSharedWith);
+            WriteLiteral(HybridPage.Row("Date", Model.CreateDate.ToString("dd/MM/yyyy HH:mm")));
+            WriteLiteral(HybridPage.Row("Mood (1 to 5)", Model.Mood));
+            WriteLiteral(HybridPage.Row("For how long", Model.MoodDuration));
+            WriteLiteral(HybridPage.Row("Main Concern", Model.MainConcern));
+            WriteLiteral(HybridPage.Row("Main Symptoms", Model.MainSymptoms));
+            WriteLiteral(HybridPage.Row("Physical State (1 to 5)", Model.PhysicalState));
+            WriteLiteral(HybridPage.Row("Wellness Data Included", Model.IncludeWellnessData ? "Yes" : "No"));
+            WriteLiteral(HybridPage.Row("Medical Record Included", record));
+            WriteLiteral(HybridPage.Row("Shared With", Model.ProviderSharedWith));
             WriteLiteral(HybridPage.End(true));
-        }
-
-        void Row(string label, object value)
-        {
-            WriteLiteral("<header class=\"section-header\">" + label + "</header>\n<p>");
-            Write(value);
-            WriteLiteral("</p>\n");
         }
     }
 }

@@ -18,19 +18,12 @@ namespace Melviren.Mobile.Android.Views
                 Write(Model.LocalProfileImage);
                 WriteLiteral("\">\n");
             }
-            Row("Forename", Model.Forename);
-            Row("Surname", Model.Surname);
-            Row("Email Address", Model.Email);
-            Row("Gender", Model.Gender);
-            Row("Date of Birth", Model.DateOfBirth);
+            WriteLiteral(HybridPage.Row("Forename", Model.Forename));
+            WriteLiteral(HybridPage.Row("Surname", Model.Surname));
+            WriteLiteral(HybridPage.Row("Email Address", Model.Email));
+            WriteLiteral(HybridPage.Row("Gender", Model.Gender));
+            WriteLiteral(HybridPage.Row("Date of Birth", Model.DateOfBirth));
             WriteLiteral(HybridPage.End(true));
-        }
-
-        void Row(string label, object value)
-        {
-            WriteLiteral("<header class=\"section-header\">" + label + "</header>\n<p>");
-            Write(value);
-            WriteLiteral("</p>\n");
         }
     }
 }

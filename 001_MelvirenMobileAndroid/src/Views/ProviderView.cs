@@ -14,11 +14,11 @@ namespace Melviren.Mobile.Android.Views
         public override void Execute()
         {
             WriteLiteral(HybridPage.Start("Provider", true));
-            Row("Name", Model.Name);
-            Row("Type", Model.ProviderType);
-            Row("Main Contact", Model.MainContact);
-            Row("Email Address", Model.Email);
-            Row("Phone Number", Model.PhoneNumber);
+            WriteLiteral(HybridPage.Row("Name", Model.Name));
+            WriteLiteral(HybridPage.Row("Type", Model.ProviderType));
+            WriteLiteral(HybridPage.Row("Main Contact", Model.MainContact));
+            WriteLiteral(HybridPage.Row("Email Address", Model.Email));
+            WriteLiteral(HybridPage.Row("Phone Number", Model.PhoneNumber));
             if (!string.IsNullOrEmpty(Model.PhoneNumber))
             {
                 WriteLiteral("<a class=\"effeckt-button button--large--cta button--blue button\" href=\"hybrid:Dial?Number=");
@@ -35,13 +35,6 @@ namespace Melviren.Mobile.Android.Views
                 WriteLiteral(HybridPage.Button("VideoConsultation", "Video Consultation"));
             }
             WriteLiteral(HybridPage.End(true));
-        }
-
-        void Row(string label, object value)
-        {
-            WriteLiteral("<header class=\"section-header\">" + label + "</header>\n<p>");
-            Write(value);
-            WriteLiteral("</p>\n");
         }
     }
 }

@@ -1,5 +1,3 @@
-using Melviren.Core.Response;
-
 namespace Melviren.Mobile.Android.Views
 {
     /// <summary>
@@ -18,11 +16,7 @@ namespace Melviren.Mobile.Android.Views
             {
                 for (int i = 0; i < Model.Providers.Count; i++)
                 {
-                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Provider?Id=" + i + "\"><span><span class=\"item-title\">");
-                    Write(Model.Providers[i].Name);
-                    WriteLiteral("</span> <span class=\"item-des\">");
-                    Write(Model.Providers[i].Email);
-                    WriteLiteral("</span></span></a>\n");
+                    WriteLiteral(HybridPage.LinkItem("Provider?Id=" + i, Model.Providers[i].Name, Model.Providers[i].Email));
                 }
             }
             WriteLiteral(HybridPage.ListEnd);
@@ -32,11 +26,7 @@ namespace Melviren.Mobile.Android.Views
             {
                 for (int i = 0; i < Model.Friends.Count; i++)
                 {
-                    WriteLiteral("<a class=\"list__item ons-list-item-inner list__item--chevron\" href=\"hybrid:Friend?Id=" + i + "\"><span><span class=\"item-title\">");
-                    Write(Model.Friends[i].Name);
-                    WriteLiteral("</span> <span class=\"item-des\">");
-                    Write(Model.Friends[i].Email);
-                    WriteLiteral("</span></span></a>\n");
+                    WriteLiteral(HybridPage.LinkItem("Friend?Id=" + i, Model.Friends[i].Name, Model.Friends[i].Email));
                 }
             }
             WriteLiteral(HybridPage.ListEnd);

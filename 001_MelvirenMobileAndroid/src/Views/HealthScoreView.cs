@@ -25,11 +25,8 @@ namespace Melviren.Mobile.Android.Views
                 Write(Model.DownMovement);
                 WriteLiteral(" since your last score</p>\n");
             }
-            WriteLiteral("<header class=\"section-header\">Steps Today</header>\n<p>");
-            Write(Model.Steps);
-            WriteLiteral("</p>\n<header class=\"section-header\">Weight</header>\n<p>");
-            Write(Model.Weight);
-            WriteLiteral("</p>\n");
+            WriteLiteral(HybridPage.Row("Steps Today", Model.Steps));
+            WriteLiteral(HybridPage.Row("Weight", Model.Weight));
             WriteLiteral(HybridPage.Button("Home", "Continue"));
             WriteLiteral(HybridPage.Button("WellnessSettings", "Wellness Settings"));
             WriteLiteral(HybridPage.Button("CheckSymptoms", "Check Symptoms"));

@@ -108,6 +108,9 @@ namespace Melviren.Tests
             Environment.SetEnvironmentVariable("QUAVILOR_HEALTH_DATA", null);
             s.Open("SHealth?load=1").Has("dialog: Quavilor Health | There was a problem connecting with Quavilor Health.");
             s.Run("tap OK");
+            // A new Home: the failed connection's timer still fires on the old one, whose list of
+            // new readings stays empty, so only the import below uploads.
+            s.Open("Home?load=1");
             string readings = Path.Combine(s.Dir, "readings.json");
             File.WriteAllText(readings, "{ \"com.quavilor.health.step_count\": [ { \"create_time\": \"-2d\", \"count\": 3000, \"calorie\": 0 }, { \"create_time\": \"-2d\", \"count\": 2500, \"calorie\": 100 } ],"
                 + " \"com.quavilor.health.heart_rate\": [ { \"create_time\": \"-3h\", \"heart_rate\": 130 } ] }");

@@ -375,20 +375,23 @@ namespace Melviren.Mobile.Android
 										builder.SetCancelable(false);
 										builder.SetPositiveButton("OK", (s, ev) =>
 										{
-											return;
+											_context.StartActivity(typeof(WellnessRecordsActivity));
+											_hrActivity.Finish();
 										});
 
 										builder.Create().Show();
 									}
-									_context.StartActivity(typeof(WellnessRecordsActivity));
-
+									else
+									{
+										_context.StartActivity(typeof(WellnessRecordsActivity));
+										_hrActivity.Finish();
+									}
 								}
 								else
 								{
 									_context.StartActivity(typeof(HealthRecordsActivity));
+									_hrActivity.Finish();
 								}
-
-								_hrActivity.Finish();
 							}
 							else
 							{

@@ -159,12 +159,13 @@ namespace Melviren.Mobile.Android
                     dialog.SetTitle("Melviren");
                     dialog.SetMessage("Your friend request to " + Name + " has been sent successfully.");
                     dialog.SetCancelable(false);
-                    dialog.SetPositiveButton("OK", delegate { });
-                    // The dialog is shown on this activity, which is finished straight after, so
-                    // it closes along with it.
+                    // The screen moves on to the friend requests once the dialog has been read.
+                    dialog.SetPositiveButton("OK", delegate
+                    {
+                        _context.StartActivity(typeof(FriendRequestsActivity));
+                        _hrActivity.Finish();
+                    });
                     dialog.Create().Show();
-                    _context.StartActivity(typeof(FriendRequestsActivity));
-                    _hrActivity.Finish();
                 }
                 else
                 {

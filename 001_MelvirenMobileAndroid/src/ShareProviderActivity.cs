@@ -185,11 +185,10 @@ namespace Melviren.Mobile.Android
                         else
                         {
                             builder.SetMessage("The selected record has been shared with this health provider. They will receive an email with details of sharing request.");
-                            builder.SetPositiveButton("OK", (s, e) => { });
+                            // After a successful share the screen goes back to the record once the
+                            // confirmation has been read.
+                            builder.SetPositiveButton("OK", (s, e) => { _activity.OnBackPressed(); });
                             builder.Create().Show();
-                            // After a successful share the screen goes back to the record, and the
-                            // confirmation dialog is shown over the previous screen's context.
-                            _activity.OnBackPressed();
                         }
                     }
 
@@ -243,9 +242,8 @@ namespace Melviren.Mobile.Android
                         else
                         {
                             builder.SetMessage("The selected record has been shared with your friend / family member. They will receive an email with details of sharing request.");
-                            builder.SetPositiveButton("OK", (s, e) => { });
+                            builder.SetPositiveButton("OK", (s, e) => { _activity.OnBackPressed(); });
                             builder.Create().Show();
-                            _activity.OnBackPressed();
                         }
                     }
 

@@ -36,6 +36,7 @@ namespace Melviren.Core.Response
     /// </summary>
     public class RecordDescription
     {
+        public string Date { get; set; }
         public string Time { get; set; }
         public string Description { get; set; }
         public string Steps { get; set; }

@@ -469,12 +469,15 @@ namespace Melviren.Server
         }
 
         /// <summary>
-        /// A copy of the user's records, their file URLs on the request's scheme and host.
+        /// A copy of the user's records, their file URLs on the request's scheme and host, each
+        /// with its Date as its Description's Date, which the record forms read (the forms of
+        /// Consultation, Personal, Problem, Notes and Other set only the record's Date).
         /// </summary>
         private static HealthData Records(HttpContext c)
         {
             string host = c.Request.Scheme + "://" + c.Request.Host;
             var records = JsonSerializer.Deserialize<List<Record>>(JsonSerializer.Serialize(Me(c).Records));
+            records.ForEach(r => r.Description.Date = r.Date);
 
             foreach (var file in records.SelectMany(r => r.Files).Where(f => f.Url != null && f.Url.StartsWith(ServerState.FilePath)))
             {

@@ -8,8 +8,8 @@ namespace Melviren.Mobile.Android.Views
     /// </summary>
     public class AddReadingAlertView : HealthRecordsViewBase
     {
-        // The wellness categories of CategoryListView.
-        static readonly string[] Categories = { "Blood Glucose", "Blood Pressure", "Calorie Intake", "Cholesterol", "Exercise", "Heart Rate", "Maximal Oxygen Consumption", "Oxygen Saturation", "Pulse Wave Velocity", "Sleep", "Weight", "6 Minute Walk Test" };
+        // The alert categories that RecordFormat.RaiseAlert checks readings against.
+        static readonly string[] Categories = { "Blood Glucose", "BP Systolic", "BP Diastolic", "Weight", "Cholesterol", "Heart Rate" };
 
         public override void Execute()
         {

@@ -35,7 +35,7 @@ namespace Melviren.Mobile.Android
 
 		protected override void OnHandleIntent(Intent intent)
 		{
-			UpdateMessages();
+			UpdateMessages().Wait();
 			Intent notifyBroadcastIntent = new Intent(MessageUpdatedAction);
 			this.SendOrderedBroadcast(notifyBroadcastIntent, null);
 		}
@@ -51,7 +51,7 @@ namespace Melviren.Mobile.Android
 			return messages;
 		}
 
-		public async void UpdateMessages()
+		public async System.Threading.Tasks.Task UpdateMessages()
 		{
 			try
 			{

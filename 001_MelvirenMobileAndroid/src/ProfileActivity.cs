@@ -24,8 +24,7 @@ namespace Melviren.Mobile.Android
 	public class ProfileActivity : Activity
 	{		
 		/// <summary>
-		/// Filled by the result listeners and read by the upload. Nothing in this file clears it,
-		/// so a later sync checks earlier entries against HealthRecords again.
+		/// Filled by the result listeners and read by the upload; emptied when an import starts.
 		/// </summary>
 		public List<Record> NewRecords = new List<Record>();
         private bool IsBound;
@@ -218,6 +217,7 @@ namespace Melviren.Mobile.Android
             public void ConnectToSHealth()
             {
                 HealthDataService healthDataService = new HealthDataService();
+                _activity.NewRecords.Clear();
 
                 try
                 {
@@ -375,7 +375,7 @@ namespace Melviren.Mobile.Android
                     {
                         var request = new HealthDataResolver.ReadRequestBuilder()
                             .SetDataType("com.quavilor.health.exercise")
-                            .SetProperties(new[] { "calorie", "distance", "exercise_type", "create_time" })
+                            .SetProperties(new[] { "calorie", "distance", "exercise_type", "create_time", "start_time", "duration", "end_time" })
                             .SetFilter(filter)
                             .Build();
                         Resolver.Read(request).SetResultListener(new HealthResultHolderListener((ProfileActivity)_context));
@@ -393,7 +393,7 @@ namespace Melviren.Mobile.Android
                     {
                         var request = new HealthDataResolver.ReadRequestBuilder()
                             .SetDataType("com.quavilor.health.food_intake")
-                            .SetProperties(new[] { "calorie", "create_time" })
+                            .SetProperties(new[] { "calorie", "create_time", "meal_type", "name", "start_time" })
                             .SetFilter(filter)
                             .Build();
                         Resolver.Read(request).SetResultListener(new HealthResultHolderListener((ProfileActivity)_context));
@@ -1100,8 +1100,7 @@ namespace Melviren.Mobile.Android
                         rec.Description = new RecordDescription();
                         rec.Description.Time = dtReadingTime.ToString("HH:mm");
 
-                        // Weight is read as a whole number.
-                        int weight = cursor.GetInt(cursor.GetColumnIndex("weight"));
+                        float weight = cursor.GetFloat(cursor.GetColumnIndex("weight"));
                         rec.Description.Reading = weight.ToString();
 
                         activity.NewRecords.Add(rec);

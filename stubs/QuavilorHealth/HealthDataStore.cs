@@ -2,7 +2,7 @@
 //
 // The file is an object whose keys are data types ("com.quavilor.health.step_count", ...) and whose values are arrays of
 // rows, each an object of column -> number or string; // comments are allowed. Times are Unix milliseconds; a time column
-// (a name ending in "_time") may instead hold an offset from the moment the file is read: a signed number and a unit
+// (a name ending in "_time") may instead hold an offset from when the phone program started: a signed number and a unit
 // d, h or m, e.g. "-2d", "-3h", "-90m". No setting or no file means the health app is not installed: the connection fails.
 using System;
 using System.Collections.Generic;
@@ -67,7 +67,7 @@ namespace Com.Quavilor.Android.Sdk.Healthdata
 
         static Dictionary<string, List<Dictionary<string, object>>> Load(string path)
         {
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = new DateTimeOffset(System.Diagnostics.Process.GetCurrentProcess().StartTime).ToUnixTimeMilliseconds();
             var readings = new Dictionary<string, List<Dictionary<string, object>>>();
             using var json = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
             foreach (var type in json.RootElement.EnumerateObject())

@@ -76,6 +76,9 @@ namespace Melviren.Tests
             s.LogIn();
             s.Open("WellnessSettings?load=1").Has("progress shown: Loading", "page loaded: WellnessSettingsActivity");
             Assert.Contains("1.68", s.Html("WellnessSettingsActivity"));
+            Assert.Contains("InvokeCSharpWithAction('ConnectDevices')", s.Html("WellnessSettingsActivity"));
+            s.Open("ConnectDevices?load=1").Has("activity started: ConnectDevicesActivity");
+            s.Run("back");
             s.Open("UpdateSettings?Height=1.70&Smoking=0&Alcohol=1&Nutrition=5&Diet=6").Has("progress shown: Updating...", "activity started: ProfileActivity");
             var settings = Session.User().Settings;
             Assert.Equal(("1.70", "0", "1", "5", "6"), (settings.Height, settings.Smoker, settings.AlcoholConsumption, settings.Nutrition, settings.Diet));
@@ -92,8 +95,7 @@ namespace Melviren.Tests
             using var s = new Session();
             s.Home().Has("service started: MessageService");
             Session.User().Messages.Insert(0, new UserMessage { From = "Ben Carter", To = "Alice Morgan", Subject = "Hello", MessageText = "How are you?", Timestamp = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) });
-            s.Run("alarm").Has("service started: MessageService", "broadcast: MessagesUpdated");
-            s.Run("alarm").Has("toast: You have a new message from Ben Carter").Lacks("notification 0:");
+            s.Run("alarm").Has("service started: MessageService", "broadcast: MessagesUpdated", "toast: You have a new message from Ben Carter").Lacks("notification 0:");
             s.Open("Logout?load=1");
             s.Run("tap Log out");
             s.Run("alarm").Has("notification 0: New Message | You have a new message from Ben Carter");
@@ -112,17 +114,32 @@ namespace Melviren.Tests
             // new readings stays empty, so only the import below uploads.
             s.Open("Home?load=1");
             string readings = Path.Combine(s.Dir, "readings.json");
-            File.WriteAllText(readings, "{ \"com.quavilor.health.step_count\": [ { \"create_time\": \"-2d\", \"count\": 3000, \"calorie\": 0 }, { \"create_time\": \"-2d\", \"count\": 2500, \"calorie\": 100 } ],"
-                + " \"com.quavilor.health.heart_rate\": [ { \"create_time\": \"-3h\", \"heart_rate\": 130 } ] }");
+            string day = DateTime.Today.AddDays(-2).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            Func<int, int, string> steps = (minute, count) => "{ \"create_time\": " + new DateTimeOffset(DateTime.Today.AddDays(-2).AddHours(9).AddMinutes(minute)).ToUnixTimeMilliseconds() + ", \"count\": " + count + ", \"calorie\": 0 }";
+            // An offset that puts the heart rate at second 50 of a minute on the first import, so a time worked out anew on
+            // each import would be in the next minute on the second, 15 s later.
+            DateTime now = DateTime.Now, rate = now.AddHours(-3);
+            string offset = (rate.AddSeconds(50 - rate.Second) - now).TotalMinutes.ToString(CultureInfo.InvariantCulture) + "m";
+            string others = " \"com.quavilor.health.heart_rate\": [ { \"create_time\": \"" + offset + "\", \"heart_rate\": 130 } ], \"com.quavilor.health.weight\": [ { \"create_time\": \"-1d\", \"weight\": 81.6 } ],"
+                + " \"com.quavilor.health.food_intake\": [ { \"meal_type\": 100002, \"name\": \"Soup\", \"start_time\": \"-1d\", \"calorie\": 300, \"create_time\": \"-1d\" } ] }";
+            File.WriteAllText(readings, "{ \"com.quavilor.health.step_count\": [ " + steps(0, 3000) + ", " + steps(30, 2500) + " ]," + others);
             Environment.SetEnvironmentVariable("QUAVILOR_HEALTH_DATA", readings);
             s.Open("SHealth?load=1").Has("dialog: Quavilor Health | Allow this app to read your blood_glucose, blood_pressure, exercise, food_intake, heart_rate, weight, step_count, oxygen_saturation, sleep data? | Allow, Deny");
             s.Run("tap Allow");
             Assert.True(s.WaitFor("page loaded: ProfileActivity", 30));
-            s.All.Has("toast: Synchronising 2 records from Quavilor Health...", "not normal for you", "Heart Rate (bpm) - 130");
+            s.All.Has("toast: Synchronising 4 records from Quavilor Health...", "not normal for you", "Heart Rate (bpm) - 130");
             var records = Session.User().Records;
-            Assert.Equal("5500", records.Single(r => r.Title == "Step Count" && r.Description.Steps != "7500").Description.Steps);
             Assert.Equal("130", records.Single(r => r.Title == "Heart Rate Reading").Description.Reading);
+            Assert.Equal("81.6", records.Single(r => r.Title == "Weight Measurement").Description.Reading);
+            Assert.Single(records, r => r.Title == "Lunch - Soup");
             Assert.Contains("Heart Rate reading", s.Html("ProfileActivity"));
+
+            // A later row of the same day changes that day's total; the other readings are unchanged.
+            File.WriteAllText(readings, "{ \"com.quavilor.health.step_count\": [ " + steps(0, 3000) + ", " + steps(30, 2500) + ", " + steps(45, 300) + " ]," + others);
+            s.Open("SHealth?load=1");
+            Assert.True(s.WaitFor("page loaded: ProfileActivity", 30));
+            s.All.Has("toast: Synchronising 1 records from Quavilor Health...");
+            Assert.Equal(new[] { "5800", "5500" }, Session.User().Records.Where(r => r.Title == "Step Count" && r.Date == day).Select(r => r.Description.Steps));
         }
 
         [Fact]

@@ -64,7 +64,8 @@ namespace Melviren.Tests
             s.Run("tap OK").Has("dialog: Melviren | The selected record could not be shared as we do no have an email address for the health provider. | OK");
             s.Run("tap OK");
             s.Open("Friend?Id=0").Has("dialog: Melviren | Are you sure you wish to share the record with the selected friend / family member? Click OK to continue | OK, Cancel");
-            s.Run("tap OK").Has("progress shown: Sharing record...", "dialog: Melviren | The selected record has been shared with your friend / family member.", "activity finished: ShareProviderActivity");
+            s.Run("tap OK").Has("progress shown: Sharing record...", "dialog: Melviren | The selected record has been shared with your friend / family member.").Lacks("activity finished");
+            s.Run("tap OK").Has("activity finished: ShareProviderActivity");
             var share = Session.User().Shares.Single();
             Assert.Equal(("ben.carter@example.com", "Ben Carter", Guid.Parse("30000000-0000-0000-0000-000000000001")), (share.EmailAddress, share.Forename, share.Records.Single()));
         }
@@ -108,7 +109,8 @@ namespace Melviren.Tests
             s.Open("Invite?load=1").Has("activity started: InviteFriendActivity");
             s.Open("SendInvite?Name=Dan&Email=").Has("dialog: Melviren | In order to send a friend request please enter the name and email address of your friend / family member. | OK");
             s.Run("tap OK");
-            s.Open("SendInvite?Name=Dan&Email=dan@example.com").Has("dialog: Melviren | Your friend request to Dan has been sent successfully. | OK", "activity started: FriendRequestsActivity");
+            s.Open("SendInvite?Name=Dan&Email=dan@example.com").Has("dialog: Melviren | Your friend request to Dan has been sent successfully. | OK").Lacks("activity started");
+            s.Run("tap OK").Has("activity started: FriendRequestsActivity", "activity finished: InviteFriendActivity");
             Assert.Contains(Session.State.Friends, l => l.FromUserID == Session.User().ID && l.ToEmail == "dan@example.com" && !l.Accepted);
         }
 

@@ -52,6 +52,9 @@ namespace Melviren.Tests
             s.Open("Save?Allergywhat=Peanut allergy&Allergydate=2025-06-01&Allergydescription=Hives&EmergencyRecord=Yes").Has("activity started: HealthRecordsActivity");
             var edited = Session.User().Records.Single(r => r.RecordID == saved.RecordID);
             Assert.Equal(("Peanut allergy", false), (edited.Title, edited.Protected));
+            s.Open("Record?Id=30000000-0000-0000-0000-000000000005");
+            s.Open("AddEditRecord?load=1");
+            Assert.Contains("value=\"2025-05-20\"", s.Html("AddEditRecordActivity"));
         }
 
         [Fact]
@@ -125,14 +128,16 @@ namespace Melviren.Tests
             s.Run("tap OK");
             s.Open("AddAlert?Category=Weight&LowerLimit=&UpperLimit=&Mobile=447700900123&Provider=").Has("dialog: Melviren | Please specify the Maximum and Minimum threshold");
             s.Run("tap OK");
-            s.Open("AddAlert?Category=Weight&LowerLimit=50&UpperLimit=80&Mobile=447700900123&Provider=").Has("activity started: WellnessRecordsActivity");
+            Assert.Contains("<option>BP Systolic</option>", s.Html("AddReadingAlertActivity"));
+            s.Open("AddAlert?Category=BP Systolic&LowerLimit=60&UpperLimit=130&Mobile=447700900123&Provider=").Has("activity started: WellnessRecordsActivity");
             var alert = Session.User().Alerts.Last();
-            Assert.Equal(("Weight", 50m, 80m, "447700900123"), (alert.RecordCategory, alert.LowerLimit, alert.UpperLimit, alert.MobileNumberToAlert));
+            Assert.Equal(("BP Systolic", 60m, 130m, "447700900123"), (alert.RecordCategory, alert.LowerLimit, alert.UpperLimit, alert.MobileNumberToAlert));
 
             s.Open("AddWellnessRecord?load=1");
-            s.Open("AddRecord?Category=Weight&RecordType=Wellness");
-            s.Open("Save?Weightdate=2025-06-02&Weighttime=08:00&Weightreading=95").Has("dialog: Melviren | The Weight (kgs) reading of 95 is not normal for you", "activity started: WellnessRecordsActivity");
-            Assert.Equal("95", Session.User().Records.Single(r => r.Date == "02/06/2025").Description.Reading);
+            s.Open("AddRecord?Category=Blood Pressure&RecordType=Wellness");
+            s.Open("Save?BloodPressuredate=2025-06-02&BloodPressuretime=08:00&BloodPressuresystolic=150&BloodPressurediastolic=95").Has("dialog: Melviren | The Systolic (mmHg) reading of 150 is not normal for you").Lacks("activity started: WellnessRecordsActivity");
+            s.Run("tap OK").Has("activity started: WellnessRecordsActivity", "activity finished: AddEditRecordActivity");
+            Assert.Equal("150", Session.User().Records.Single(r => r.Date == "02/06/2025").Description.Systolic);
         }
 
         [Fact]

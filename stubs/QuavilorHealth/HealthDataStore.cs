@@ -67,7 +67,7 @@ namespace Com.Quavilor.Android.Sdk.Healthdata
 
         static Dictionary<string, List<Dictionary<string, object>>> Load(string path)
         {
-            long now = new DateTimeOffset(System.Diagnostics.Process.GetCurrentProcess().StartTime).ToUnixTimeMilliseconds();
+            long started = new DateTimeOffset(System.Diagnostics.Process.GetCurrentProcess().StartTime).ToUnixTimeMilliseconds();
             var readings = new Dictionary<string, List<Dictionary<string, object>>>();
             using var json = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
             foreach (var type in json.RootElement.EnumerateObject())
@@ -84,7 +84,7 @@ namespace Com.Quavilor.Android.Sdk.Healthdata
                         }
                         else if (column.Name.EndsWith("_time"))
                         {
-                            row[column.Name] = now + Offset(column.Value.GetString());
+                            row[column.Name] = started + Offset(column.Value.GetString());
                         }
                         else
                         {

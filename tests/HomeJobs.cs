@@ -84,8 +84,9 @@ namespace Melviren.Tests
             Assert.Equal(("1.70", "0", "1", "5", "6"), (settings.Height, settings.Smoker, settings.AlcoholConsumption, settings.Nutrition, settings.Diet));
             Assert.Equal(MelvirenServer.Score(Session.User()).ToString(), UserState.MyHealthScore);
             Assert.NotEqual("88", UserState.MyHealthScore);
+            Assert.Equal(float.Parse(UserState.MyHealthScore), Prefs.GetFloat("LastHealthScore", 0));
             s.Run("start WellnessSettingsActivity");
-            s.Open("UpdateSettings?Height=-1&Smoking=0&Alcohol=1&Nutrition=5&Diet=6").Has("dialog: Melviren | Please enter your height in metres. | OK");
+            s.Open("UpdateSettings?Height=-1&Smoking=0&Alcohol=1&Nutrition=5&Diet=6").Has("dialog: Melviren | Please enter your height in metres. | OK").Lacks("activity started: ProfileActivity");
             Assert.Equal("1.70", Session.User().Settings.Height);
         }
 

@@ -134,7 +134,7 @@ namespace Melviren.Tests
             s.Open("Login?Username=" + Session.Alice + "&Password=Password1");
             s.Open("Confirm?PIN1=1&PIN2=2&PIN3=3&PIN4=4&PIN5=5");
             s.Open("SetPIN?PIN1=1&PIN2=2&PIN3=3&PIN4=4&PIN5=5");
-            s.Restart().Has("activity started: PINLoginActivity", "page loaded: PINLoginActivity").Lacks("page loaded: MainActivity");
+            s.Restart().Has("activity started: PINLoginActivity", "page loaded: PINLoginActivity", "activity finished: MainActivity").Lacks("page loaded: MainActivity");
             Assert.Contains("OpenEmergency", s.Html("PINLoginActivity"));
             s.Open("Login?PIN1=5&PIN2=4&PIN3=3&PIN4=2&PIN5=1").Has("dialog: Melviren | You entered an Invalid PIN.");
             s.Run("tap OK");

@@ -86,6 +86,8 @@ namespace Melviren.Tests
             var received = Session.User("reception@riverside-surgery.example").Messages.First();
             Assert.Equal(("Alice Morgan", "New Message", false), (received.From, received.Subject, received.Read));
             Assert.Equal("Can I book a check-up?", UserState.PrivateMessages.Messages.First().MessageText);
+            s.Run("back");
+            s.Open("AddMessage?load=1").Has("activity started: MessageActivity");
         }
 
         [Fact]

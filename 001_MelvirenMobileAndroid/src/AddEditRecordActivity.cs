@@ -325,11 +325,15 @@ namespace Melviren.Mobile.Android
 						_record.ProviderKey = parameters["provider"];
 					}
 
-					// Marking a record as an emergency record clears Protected; other values leave
-					// the flag as it was.
+					// Marking a record as an emergency record clears Protected and unmarking it ("No")
+					// sets it; other values, such as a switch never touched, leave the flag as it was.
 					if (!string.IsNullOrEmpty(parameters["EmergencyRecord"]) && parameters["EmergencyRecord"] == "Yes")
 					{
 						_record.Protected = false;
+					}
+					else if (parameters["EmergencyRecord"] == "No")
+					{
+						_record.Protected = true;
 					}
 
 					if (!string.IsNullOrEmpty(parameters["Medicationdate"]) && _record.Category == "Medication")

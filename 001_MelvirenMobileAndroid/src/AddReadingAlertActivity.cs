@@ -134,7 +134,9 @@ namespace Melviren.Mobile.Android
 					return;
 				}
 
-				if (string.IsNullOrEmpty(AlertDetails["UpperLimit"]) && string.IsNullOrEmpty(AlertDetails["LowerLimit"]))
+				if ((string.IsNullOrEmpty(AlertDetails["UpperLimit"]) && string.IsNullOrEmpty(AlertDetails["LowerLimit"]))
+					|| (!string.IsNullOrEmpty(AlertDetails["UpperLimit"]) && !decimal.TryParse(AlertDetails["UpperLimit"], out _))
+					|| (!string.IsNullOrEmpty(AlertDetails["LowerLimit"]) && !decimal.TryParse(AlertDetails["LowerLimit"], out _)))
 				{
 					CloseProgressDialog();
 
@@ -155,9 +157,10 @@ namespace Melviren.Mobile.Android
 				{
 					AlertDetails["LowerLimit"] = "1";
 				}
+				// An upper limit of 0 means none: RecordFormat.RaiseAlert then checks the lower limit only.
 				if (string.IsNullOrEmpty(AlertDetails["UpperLimit"]))
 				{
-					AlertDetails["UpperLimit"] = "1";
+					AlertDetails["UpperLimit"] = "0";
 				}
 				Alert.LowerLimit = Convert.ToDecimal(AlertDetails["LowerLimit"]);
 				Alert.UpperLimit = Convert.ToDecimal(AlertDetails["UpperLimit"]);

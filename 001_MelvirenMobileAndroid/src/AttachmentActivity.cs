@@ -69,7 +69,8 @@ namespace Melviren.Mobile.Android
         }
 
         /// <summary>
-        /// Removes the cached copy of an attachment from a protected record when the user leaves.
+        /// Removes the cached copy of an attachment from a protected record, and the copy handed to
+        /// another app, when the user leaves.
         /// Deletion errors are ignored so that leaving the screen always works.
         /// </summary>
         public override void OnBackPressed()
@@ -80,6 +81,7 @@ namespace Melviren.Mobile.Android
                 if (record != null && record.Protected)
                 {
                     System.IO.File.Delete(LocalFileName);
+                    System.IO.File.Delete(System.IO.Path.Combine(this.ExternalCacheDir.AbsolutePath, System.IO.Path.GetFileName(LocalFileName)));
                 }
                 
             }
@@ -110,9 +112,10 @@ namespace Melviren.Mobile.Android
             }
 
             //Load the image
-            Bitmap bmp = BitmapFactory.DecodeByteArray(fileData, 0, fileData.Length);
+            Bitmap bmp = fileData == null ? null : BitmapFactory.DecodeByteArray(fileData, 0, fileData.Length);
 
-            // DecodeByteArray returns null for data it cannot decode. The view is then left empty.
+            // A failed download gives no data, and DecodeByteArray returns null for data it cannot
+            // decode. The view is then left empty.
             if (bmp != null)
             {
                 attachImage.SetImageBitmap(bmp);
@@ -170,7 +173,7 @@ namespace Melviren.Mobile.Android
                     var file = new Java.IO.File(localPath);
                     Intent intent = new Intent(Intent.ActionView);
                     intent.SetFlags(ActivityFlags.ClearTop);
-                    intent.SetFlags(ActivityFlags.GrantReadUriPermission);
+                    intent.AddFlags(ActivityFlags.GrantReadUriPermission);
                     intent.SetDataAndType(Utilities.GetFileURI(this, file), mimeType);
                     StartActivity(intent);
                 }

@@ -158,7 +158,7 @@ namespace Melviren.Mobile.Android
                         var healthFile = new HealthFile();
                         // The name has one-second resolution, so two images in the same second get
                         // the same name and the cache file is overwritten.
-                        healthFile.Name = string.Format("Record-{0}.jpg", DateTime.Now.ToString("yyyyMMddHHmmss"));
+                        healthFile.Name = string.Format("Record-{0}.png", DateTime.Now.ToString("yyyyMMddHHmmss"));
                         healthFile.Base64FileContents = System.Convert.ToBase64String(imageAsBytes);
                         healthFile.IsNew = true;
 
@@ -218,15 +218,16 @@ namespace Melviren.Mobile.Android
                         builder.SetTitle("Melviren");
                         builder.SetMessage("The image has been converted into new records. A copy of the image has been attached to each new record that has been created.");
                         builder.SetCancelable(false);
-                        builder.SetPositiveButton("OK", delegate { return; });
+                        // The records open once the dialog has been read.
+                        builder.SetPositiveButton("OK", delegate
+                        {
+                            StartActivity(typeof(HealthRecordsActivity));
+                            Finish();
+                        });
                         builder.Create().Show();
 
-                        // Dismissed here before the activity finishes; the final Dismiss below
-                        // still runs on this path.
+                        // Dismissed here; the final Dismiss below still runs on this path.
                         progressDialog.Dismiss();
-
-                        StartActivity(typeof(HealthRecordsActivity));
-                        Finish();
                     }
                     else
                     {

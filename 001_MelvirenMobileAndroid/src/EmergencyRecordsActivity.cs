@@ -81,7 +81,7 @@ namespace Melviren.Mobile.Android
                         case "AddRecord":
                             var intent = new Intent(_context, typeof(CategoryListActivity));
                             intent.PutExtra("IsWellness", false);
-                            _context.StartActivity(typeof(CategoryListActivity));
+                            _context.StartActivity(intent);
                             break;
                         // The main sections replace this screen: the new activity starts and this
                         // one finishes, so Back does not return here.

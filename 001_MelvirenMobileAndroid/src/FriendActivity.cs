@@ -173,9 +173,9 @@ namespace Melviren.Mobile.Android
                 {
                     UserState.Friends = friends;
                     // FriendRequests is reloaded so the handled request leaves the list. If that
-                    // call fails, FriendRequests may become null, and FriendRequestsActivity reads
+                    // call fails, the list loaded before is kept, as FriendRequestsActivity reads
                     // .Friends from it.
-                    UserState.FriendRequests = await MelvirenHttpClient.GetFriendRequests();
+                    UserState.FriendRequests = await MelvirenHttpClient.GetFriendRequests() ?? UserState.FriendRequests;
                     CloseProgressDialog();
 
                     _context.StartActivity(typeof(HealthProvidersActivity));

@@ -196,6 +196,7 @@ namespace Melviren.Mobile.Android
                 }
                 catch
                 {
+                    CloseProgressDialog();
                     AlertDialog.Builder alert = new AlertDialog.Builder(_context);
                     alert.SetTitle("Melviren");
                     alert.SetMessage("There was problem removing the record. Please try again.");

@@ -59,9 +59,8 @@ namespace Melviren.Mobile.Android
             if (WeightRecord != null)
             {
                 breakdown.Weight = WeightRecord.Description.Reading;
-                if (!string.IsNullOrEmpty(breakdown.Weight))
+                if (double.TryParse(breakdown.Weight, out double dWeight))
                 {
-                    double dWeight = double.Parse(breakdown.Weight);
                     breakdown.Weight = Math.Round(dWeight, 2).ToString();
                 }
             }

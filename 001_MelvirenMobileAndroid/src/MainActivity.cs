@@ -183,6 +183,7 @@ namespace Melviren.Mobile.Android
                             }
                             else
                             {
+                                CloseProgressDialog();
                                 _context.StartActivity(typeof(TwoFactorAuthActivity));
                                 ((MainActivity)_context).Finish();
                             }
@@ -265,6 +266,7 @@ namespace Melviren.Mobile.Android
                         }
                         else
                         {
+                            CloseProgressDialog();
                             _context.StartActivity(typeof(TwoFactorAuthActivity));
                             ((MainActivity)_context).Finish();
                         }
@@ -563,9 +565,10 @@ namespace Melviren.Mobile.Android
 
             if (isPINEnabled)
             {
-                // With a PIN set, the login layout is never loaded. This activity is not finished
-                // here, unlike the successful login paths.
+                // With a PIN set, the login layout is never loaded, so this activity finishes and
+                // the PIN screen takes its place.
                 StartActivity(typeof(PINLoginActivity));
+                Finish();
             }
             else
             {

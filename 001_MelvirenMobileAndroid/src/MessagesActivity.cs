@@ -91,13 +91,13 @@ namespace Melviren.Mobile.Android
                 }
                 else if (function == "AddMessage")
                 {
-                    // "-1" marks a new message; AddMessage only sets the ID and opens no screen.
+                    // "-1" marks a new message; the message screen opens below.
                     UserState.CurrentRecordID = "-1";
                 }
 
                 // Second pass starts the screen once the ID is set, keeping the ID setting and
                 // navigation separate.
-                if (function == "LoadMessage")
+                if (function == "LoadMessage" || function == "AddMessage")
                 {
                     _context.StartActivity(typeof(MessageActivity));
                 }

@@ -33,7 +33,7 @@ namespace Melviren.Mobile.Android
             webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
             // The file must already exist in CacheDir; a missing file throws here, before any page
             // loads.
-            StreamReader sr = File.OpenText(System.IO.Path.Combine(CacheDir.AbsolutePath, "Emergency.json"));
+            using StreamReader sr = File.OpenText(System.IO.Path.Combine(CacheDir.AbsolutePath, "Emergency.json"));
             // The file content is decrypted as a whole before JSON parsing, so the file stores
             // ciphertext, not JSON.
             EmergencyRecord record = Newtonsoft.Json.JsonConvert.DeserializeObject<EmergencyRecord>(Crypto.Decrypt(sr.ReadToEnd(), Crypto.EncryptionPassword));

@@ -210,6 +210,7 @@ namespace Melviren.Mobile.Android
                         else
                         {
                             // Send to the verification screen.
+                            CloseProgressDialog();
                             _context.StartActivity(typeof(TwoFactorAuthActivity));
                             ((PINLoginActivity)_context).Finish();
                         }
@@ -278,8 +279,9 @@ namespace Melviren.Mobile.Android
                     UserState.Feed = feed;
                 }
 
-                LoadProfileImage();
+                await LoadProfileImage();
 
+                CloseProgressDialog();
                 _context.StartActivity(typeof(HealthScoreActivity));
                 ((PINLoginActivity)_context).Finish();
             }
@@ -372,7 +374,7 @@ namespace Melviren.Mobile.Android
                 }
             }
 
-            async void LoadProfileImage()
+            async System.Threading.Tasks.Task LoadProfileImage()
             {
                 string documents = _context.CacheDir.AbsolutePath;
                 var LocalFileName = System.IO.Path.Combine(documents, "profile.jpg");

@@ -183,7 +183,7 @@ namespace Melviren.Mobile.Android
             /* S.Health integration */
             private async void CheckSymptoms()
             {
-                if(UserState.Symptoms == null || UserState.Symptoms.Count > 0)
+                if(UserState.Symptoms == null || UserState.Symptoms.Count == 0)
                 {
                     UserState.Symptoms = await MelvirenHttpClient.GetSymptomList();
                 }
@@ -466,7 +466,7 @@ namespace Melviren.Mobile.Android
                 try
                 {
                     // Show user permission UI for allowing user to change options
-                    if (!PermissionManager.IsPermissionAcquired(hPermissionKeys).Values.Contains(Java.Lang.Boolean.True))
+                    if (PermissionManager.IsPermissionAcquired(hPermissionKeys).Values.Contains(Java.Lang.Boolean.False))
                     {
                         // Show user permission UI for allowing user to change options
                         PermissionManager.RequestPermissions(hPermissionKeys).SetResultListener(new PermissionResultHolderListener(this));

@@ -198,7 +198,7 @@ namespace Melviren.Mobile.Android
                     string Value = Values[RecordType + Name] != null ? Values[RecordType + Name] : Element.Value;
 
                     // Server will take care of the Interactive form but NOT WITH REQUIRED FIELDS
-                    if (Element.Attribute("required").Value == "true" && string.IsNullOrEmpty(Value))
+                    if (Element.Attribute("required") != null && Element.Attribute("required").Value == "true" && string.IsNullOrEmpty(Value))
                     {
                         ButtonCheck = Element.Attribute("title").Value + " is a required field. Please complete the required fields and try again.";                        
                         return ButtonCheck;
@@ -211,10 +211,10 @@ namespace Melviren.Mobile.Android
                     }
                     if (Element.Attribute("recordDate") != null)
                     {
-                        UserRecord.Date = Values[RecordType + Name] != null ? DateTime.Parse(Values[RecordType + Name]).ToString("dd/MM/yyyy") : UserRecord.Date;
+                        UserRecord.Date = !string.IsNullOrEmpty(Values[RecordType + Name]) ? DateTime.Parse(Values[RecordType + Name]).ToString("dd/MM/yyyy") : UserRecord.Date;
                     }
 
-                    if (Type == "date")
+                    if (Type == "date" && !string.IsNullOrEmpty(Value))
                     {
                         Value = DateTime.Parse(Value).ToString("dd/MM/yyyy");
                     }
@@ -304,7 +304,7 @@ namespace Melviren.Mobile.Android
 
                     if (Value > 0)
                     {
-                        if ((Alert.UpperLimit > 0 || Alert.LowerLimit > 0) && (Value > Alert.UpperLimit || Value < Alert.LowerLimit))
+                        if ((Alert.UpperLimit > 0 || Alert.LowerLimit > 0) && ((Alert.UpperLimit > 0 && Value > Alert.UpperLimit) || Value < Alert.LowerLimit))
                         {
                             if (!ReturnValueOnly)
                                 AlertMessage = "The " + RecordCategory + " reading of " + Value + " is not normal for you and the specified health provider, friend or family member  will be alerted";

@@ -234,9 +234,8 @@ namespace Melviren.Mobile.Android
                             UserState.LoggedInUser = response;
 
 
-                            // Not awaited, so the CloseProgressDialog below runs as soon as this
-                            // method reaches its first await.
-                            LoadProfileScreen();
+                            // Awaited, so the spinner stays up until the profile screen opens.
+                            await LoadProfileScreen();
 
                         }
 
@@ -251,7 +250,7 @@ namespace Melviren.Mobile.Android
             /// Caches the user's records and feed, then opens the profile and closes registration;
             /// failed fetches leave the old cached values.
             /// </summary>
-            private async void LoadProfileScreen()
+            private async System.Threading.Tasks.Task LoadProfileScreen()
             {
 
                 //Get all user records
@@ -291,8 +290,10 @@ namespace Melviren.Mobile.Android
                 var path = _context.CacheDir.AbsolutePath;
                 var LocalFileName = System.IO.Path.Combine(path, "profile.jpg");
                 UserState.ProfileImageFile = LocalFileName;
-                // The path is recorded even when no image gets downloaded.
+                // The path is recorded even when no image gets downloaded, so an earlier user's
+                // image there is removed first.
                 UserState.LoggedInUser.LocalProfileImage = LocalFileName;
+                System.IO.File.Delete(LocalFileName);
 
                 try
                 {

@@ -125,7 +125,6 @@ namespace Melviren.Mobile.Android
                 else if (action == "UpdateSettings")
                 {
                     UpdateSettings(queryString["Height"], queryString["Smoking"], queryString["Alcohol"], queryString["Nutrition"], queryString["Diet"]);
-                    action = "Home";
                 }
 
                 if (!string.IsNullOrEmpty(action))
@@ -189,6 +188,7 @@ namespace Melviren.Mobile.Android
                     }
 
                     CloseProgressDialog();
+                    _context.StartActivity(typeof(ProfileActivity));
                 }
                 else
                 {

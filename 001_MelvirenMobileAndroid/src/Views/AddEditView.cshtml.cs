@@ -580,7 +580,7 @@ Write(selected);
 
             WriteLiteral(" name=\"EmergencyRecord\"");
 
-            WriteLiteral(" onchange=\"if (this.checked) { this.value=\'Yes\'; }\"");
+            WriteLiteral(" onchange=\"if (this.checked) { this.value=\'Yes\'; } else { this.value=\'No\'; }\"");
 
             WriteLiteral(" ");
 
@@ -591,7 +591,7 @@ Write(selected);
             
             #line default
             #line hidden
-            WriteLiteral("check=\'checked\' value=\'Yes\'");
+            WriteLiteral("checked=\'checked\' value=\'Yes\'");
 
             
             #line 210 "..\..\Views\Home\AddEditView.cshtml"

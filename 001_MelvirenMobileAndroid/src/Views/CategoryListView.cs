@@ -735,7 +735,7 @@ WriteLiteral(">\r\n                <span>Home</span>\r\n            </div>\r\n  
 "   </div>\r\n    <div");
 
 WriteAttribute("class", " class=\"", "\"", new System.Tuple<string, object, bool>[]{System.Tuple.Create<string, object, bool>("", (object)"ng-scope", true), System.Tuple.Create<string, object, bool>(" ", (object)"tab-bar__item", true), System.Tuple.Create<string, object, bool>(" ", (object)new System.Action<System.IO.TextWriter>((__razor_attribute_value_writer) => {
-    if(Model) {
+    if(!Model) {
     WriteLiteralTo(__razor_attribute_value_writer, " ");
 
     WriteLiteralTo(__razor_attribute_value_writer, "active");
@@ -764,7 +764,7 @@ WriteLiteral(">\r\n                <span>Health</span>\r\n            </div>\r\n
 "   </div>\r\n    <div");
 
 WriteAttribute("class", " class=\"", "\"", new System.Tuple<string, object, bool>[]{System.Tuple.Create<string, object, bool>("", (object)"ng-scope", true), System.Tuple.Create<string, object, bool>(" ", (object)"tab-bar__item", true), System.Tuple.Create<string, object, bool>(" ", (object)new System.Action<System.IO.TextWriter>((__razor_attribute_value_writer) => {
-    if(!Model) {
+    if(Model) {
     WriteLiteralTo(__razor_attribute_value_writer, " ");
 
     WriteLiteralTo(__razor_attribute_value_writer, "active");

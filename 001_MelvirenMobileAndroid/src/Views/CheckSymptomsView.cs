@@ -125,7 +125,7 @@ WriteLiteral(">var currentState = \'Start\';\r\n\r\n// This javascript method ca
 "geList\").append(\'<div class=\"message-box user-message\"><div class=\"inner\"><span>" +
 "\' + text + \'</span><small>\' + FormatDate(\"\") + \'</small></div></div><div id=\"bottom" +
 "\">&nbsp;</div>\');\r\n            $(\"#message\").val(\"\");\r\n            ScrollToBotto" +
-"m();\r\n            location.href = \"hybrid:HBParseSymptoms?UserInput=\" + text + \"&se" +
+"m();\r\n            location.href = \"hybrid:HBParseSymptoms?UserInput=\" + encodeURIComponent(text) + \"&se" +
 "lections=\";\r\n}\r\n\r\n// Protect against XSS\r\nfunction SafeText(text) {\r\n         " +
 "   return (\'\' + text).replace(/[<>]/g, \'\');\r\n}\r\n\r\n// Format the JSON dates into" +
 " readable strings\r\nfunction FormatDate(jsonDate) {\r\n            var date = new Dat" +

@@ -182,7 +182,7 @@ WriteLiteral(">");
 
             
             #line 150 "..\..\..\..\..\Shared\Melviren.Mobile.Shared\Views\EmergencyContactsView.cshtml"
-                   Write(record.Description.Mobile.StartsWith("0") ? record.Description.Mobile : "+" + record.Description.Mobile);
+                   Write(string.IsNullOrEmpty(record.Description.Mobile) || record.Description.Mobile.StartsWith("0") ? record.Description.Mobile : "+" + record.Description.Mobile);
 
             
             #line default
@@ -203,7 +203,7 @@ WriteLiteral(">");
 
             
             #line 156 "..\..\..\..\..\Shared\Melviren.Mobile.Shared\Views\EmergencyContactsView.cshtml"
-                   Write(record.Description.Home.StartsWith("0") ? record.Description.Home : "+" + record.Description.Home);
+                   Write(string.IsNullOrEmpty(record.Description.Home) || record.Description.Home.StartsWith("0") ? record.Description.Home : "+" + record.Description.Home);
 
             
             #line default

@@ -33,12 +33,15 @@ namespace Melviren.Mobile.Android.Views
 			var exercises = Model.Where( r => r.Category == "Exercise" ).Take(7).ToList();
 				var stepsToday = 0;
 				if( exercises.Count > 0 ) {
+					var stepDays = 0;
 					foreach(var rec in exercises) 
 				    {
-				    	if( !string.IsNullOrEmpty(rec.Description.Steps) )
-				    	stepsToday = stepsToday +  Convert.ToInt32(rec.Description.Steps);
+				    	if( int.TryParse(rec.Description?.Steps, out int steps) ) {
+				    	stepsToday = stepsToday + steps;
+				    	stepDays++;
+				    	}
 				    }
-				    stepsToday = stepsToday/7;
+				    stepsToday = stepsToday / Math.Max(stepDays, 1);
 				}
 
 		var newRecordsList = Model.Where(r => r.Type == "Record" && r.Protected != true).ToList();
@@ -575,9 +578,9 @@ namespace Melviren.Mobile.Android.Views
 					
 						foreach (Record rec in exercises) {
 							var ci = new System.Globalization.CultureInfo("en-GB");
-							var dt = DateTime.Parse(rec.Date, ci.DateTimeFormat);
+							DateTime dt;
 							
-							if(!String.IsNullOrEmpty(rec.Description.Steps)) {
+							if(DateTime.TryParse(rec.Date, ci.DateTimeFormat, System.Globalization.DateTimeStyles.None, out dt) && int.TryParse(rec.Description?.Steps, out int steps)) {
 							
 							if(i > 0 && i < 7) {
 			
@@ -654,7 +657,7 @@ namespace Melviren.Mobile.Android.Views
             #line hidden
             
             #line 243 "EmergencyRecordsView.cshtml"
-			                                         Write(rec.Description.Steps);
+			                                         Write(steps);
 
             
             #line default
@@ -668,9 +671,8 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("\r\n");
             
             #line 244 "EmergencyRecordsView.cshtml"
-							}
-							
 							i++;
+							}
 						}
 		
 

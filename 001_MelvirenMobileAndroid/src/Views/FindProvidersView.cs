@@ -82,7 +82,7 @@ WriteLiteral(">\r\n\t\t\t\r\n\t\t// This javascript method calls C# by setting t
 "\t\t\tvar qs = \"\";\r\n" +
 "\t\t\tvar elms = document.forms[0].elements;\r\n\r\n" +
 "\t\t\tfor (var i = 0; i < elms.length;i++) {\r\n" +
-"\t\t\t\tqs += \"&\" + elms[i].name + \"=\" + elms[i].value;\r\n" +
+"\t\t\t\tqs += \"&\" + elms[i].name + \"=\" + encodeURIComponent(elms[i].value);\r\n" +
 "\t\t\t}\r\n\r\n" +
 "\t\t\tif (elms.length > 0) \r\n" +
 "\t\t\t\tqs = qs.substring(1);\r\n\r\n" +

@@ -3,6 +3,7 @@ namespace Melviren.Mobile.Android.Views
     #line hidden
     using System;
     using System.Linq;
+    using System.Globalization;
     
     #line 1 "..\..\RazorViews\HealthRecordView.cshtml"
     using Melviren.Core.Response;
@@ -778,7 +779,7 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("), ");
             
             #line 438 "..\..\RazorViews\HealthRecordView.cshtml"
-                                                                                                   Write(value);
+                                                                                                   Write(double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) ? number.ToString(CultureInfo.InvariantCulture) : "null");
 
 #line default
 #line hidden
@@ -786,8 +787,8 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("\r\n");
             
             #line 439 "..\..\RazorViews\HealthRecordView.cshtml"
+                        i++;
                     }
-                    i++;
                 }
 
 #line default
@@ -871,7 +872,7 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("), ");
             
             #line 464 "..\..\RazorViews\HealthRecordView.cshtml"
-                                                                                                   Write(record.Description.Systolic);
+                                                                                                   Write(double.TryParse(record.Description.Systolic, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) ? number.ToString(CultureInfo.InvariantCulture) : "null");
 
 #line default
 #line hidden
@@ -879,8 +880,8 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("\r\n");
             
             #line 465 "..\..\RazorViews\HealthRecordView.cshtml"
+                        i++;
                     }
-                    i++;
                 }
 
 #line default
@@ -950,7 +951,7 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("), ");
             
             #line 481 "..\..\RazorViews\HealthRecordView.cshtml"
-                                                                                                   Write(record.Description.Diastolic);
+                                                                                                   Write(double.TryParse(record.Description.Diastolic, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) ? number.ToString(CultureInfo.InvariantCulture) : "null");
 
 #line default
 #line hidden
@@ -958,8 +959,8 @@ namespace Melviren.Mobile.Android.Views
             WriteLiteral("\r\n");
             
             #line 482 "..\..\RazorViews\HealthRecordView.cshtml"
+                        i++;
                     }
-                    i++;
                 }
 
 #line default

@@ -132,12 +132,14 @@ WriteLiteral(">\r\n\t\t\t\r\n\t\t// This javascript method calls C# by setting t
     List<Record> exerciseRecords = Model.Where(r => r.Category == "Exercise").Take(7).ToList();
     try {
         if (exerciseRecords.Count > 0) {
+            int stepDays = 0;
             foreach (Record exerciseRecord in exerciseRecords) {
-                if (!string.IsNullOrEmpty(exerciseRecord.Description.Steps)) {
-                    averageSteps = averageSteps + Convert.ToInt32(exerciseRecord.Description.Steps);
+                if (int.TryParse(exerciseRecord.Description?.Steps, out int steps)) {
+                    averageSteps = averageSteps + steps;
+                    stepDays++;
                 }
             }
-            averageSteps = averageSteps / 7;
+            averageSteps = averageSteps / Math.Max(stepDays, 1);
         }
     } catch {}
      // Create Record Groupings
@@ -509,8 +511,8 @@ WriteLiteral("></script>\r\n<script>\t\r\n\t\tvar data1 = [\r\n");
                 int count = 0;
                 foreach(var step in exerciseRecords) {
                     var culture = new CultureInfo("en-GB");                   
-                    var date = DateTime.Parse(step.Date, culture.DateTimeFormat);
-                    if (!String.IsNullOrEmpty(step.Description.Steps)) {
+                    DateTime date;
+                    if (DateTime.TryParse(step.Date, culture.DateTimeFormat, DateTimeStyles.None, out date) && !String.IsNullOrEmpty(step.Description?.Steps)) {
                         if (count > 0 && count < 7) {
                             
             #line default
@@ -572,8 +574,8 @@ WriteLiteral("]");
 WriteLiteral("\r\n");
 
             #line 284 "..\..\Views\HealthRecordsView.cshtml"
-                    }  
                     count++;
+                    }  
                 }
             
             #line default

@@ -118,8 +118,8 @@ WriteLiteral("\";\r\n\t\t}\r\n\r\n\t\t//Scroll to the bottom of the div\r\n     
 "\t\t\t\r\n\t\t\t$(\"#MessageList\").append(\'<div class=\"message-box provider-message\"><" +
 "div class=\"inner\"><span>\' + text + \'</span><small>\' + FormatDate(\"\") + \'</small></" +
 "div></div><div id=\"bottom\">&nbsp;</div>\');\r\n\t\t\tScrollToBottom();\r\n\t\t}\r\n\r\n\t\t// This javascript method calls C# by setting the browser \r\n\t\t// to a URL with a custom scheme that is registered in C#.    \r\n\t\tfunction InvokeCSharp(elm) {\r\n\r\n\t\t\tvar action = elm.name;\r\n\r\n\t\t\tif (action === undefined)\r\n\t\t\t\taction = elm.id;\r\n\r\n\t\t\tlocation.href = \"hybrid:\" + action + \"?load=1\";\r\n\t\t}\r\n\r\n  " +
-"      // Remove ? from text\r\n        function SafeURLText(text)\r\n        {\r\n            retur" +
-"n (\'\' + text).replace(/[?]/g, \'%3F\');\r\n        }\r\n      \r\n\t\t// Protect against XSS" +
+"      // Encode the text for the query string\r\n        function SafeURLText(text)\r\n        {\r\n            retur" +
+"n encodeURIComponent(\'\' + text);\r\n        }\r\n      \r\n\t\t// Protect against XSS" +
 "\r\n        function SafeText(text) {\r\n            text = text.replace(/[]/g" +
 ", \'\');\r\n            return (\'\' + text).replace(/[<>]/g, \'\');\r\n        }\r\n\r\n        // " +
 "Format the JSON dates into readable strings\r\n        function FormatDate(jsonDate)" +

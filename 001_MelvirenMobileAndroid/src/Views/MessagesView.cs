@@ -185,7 +185,7 @@ WriteLiteral("\r\n");
                     try
                     {
                         var cssClass = "Consultant";
-                        cssClass = item.ProviderType.Replace(" ", string.Empty);
+                        cssClass = item.ProviderType?.Replace(" ", string.Empty) ?? cssClass;
                 
 
 WriteLiteral("                <div");

@@ -59,9 +59,8 @@ namespace Melviren.Mobile.Android.Views
 			{
 				if (todaysExercise != null)
 				{
-					if (!string.IsNullOrEmpty(todaysExercise.Description.Duration))
+					if (double.TryParse(todaysExercise.Description?.Duration, out double duration))
 					{
-						double duration = double.Parse(todaysExercise.Description.Duration);
 						exerciseGoal = 30;
 						exercisePercent = Math.Round(duration / exerciseGoal * 100);
 						if (exercisePercent > 99)
@@ -69,9 +68,8 @@ namespace Melviren.Mobile.Android.Views
 							exercisePercent = 100;
 						}
 					}
-					else if (!string.IsNullOrEmpty(todaysExercise.Description.Calories))
+					else if (double.TryParse(todaysExercise.Description?.Calories, out double calories))
 					{
-						double calories = double.Parse(todaysExercise.Description.Calories);
 						exerciseGoal = 300;
 						exercisePercent = Math.Round(calories / exerciseGoal * 100);
 						if (exercisePercent > 99)
@@ -87,10 +85,10 @@ namespace Melviren.Mobile.Android.Views
 				{
 					foreach (Record record in bloodPressureRecords)
 					{
-						if (!string.IsNullOrEmpty(record.Description.Systolic) && !string.IsNullOrEmpty(record.Description.Diastolic))
+						if (int.TryParse(record.Description?.Systolic, out int systolic) && int.TryParse(record.Description.Diastolic, out int diastolic))
 						{
-							averageSystolic += Convert.ToInt32(record.Description.Systolic);
-							averageDiastolic += Convert.ToInt32(record.Description.Diastolic);
+							averageSystolic += systolic;
+							averageDiastolic += diastolic;
 							readingCount++;
 						}
 					}
@@ -107,9 +105,9 @@ namespace Melviren.Mobile.Android.Views
 				{
 					foreach (Record record in heartRateRecords)
 					{
-						if (!string.IsNullOrEmpty(record.Description.Reading))
+						if (int.TryParse(record.Description?.Reading, out int heartRate))
 						{
-							averageHeartRate += Convert.ToInt32(record.Description.Reading);
+							averageHeartRate += heartRate;
 							readingCount++;
 						}
 					}
@@ -230,10 +228,10 @@ namespace Melviren.Mobile.Android.Views
 				{
 					try
 					{
-						string title = string.IsNullOrEmpty(record.Title) ? record.Description.Name : record.Title;
+						string title = string.IsNullOrEmpty(record.Title) ? record.Description?.Name : record.Title;
 						if (string.IsNullOrEmpty(title))
 						{
-							title = record.Description.What;
+							title = record.Description?.What;
 						}
 
 						string hideClass = "";

@@ -293,10 +293,10 @@ namespace Melviren.Mobile.Android
                 // The path is recorded even when no image gets downloaded, so an earlier user's
                 // image there is removed first.
                 UserState.LoggedInUser.LocalProfileImage = LocalFileName;
-                System.IO.File.Delete(LocalFileName);
 
                 try
                 {
+                    System.IO.File.Delete(LocalFileName);
 
                     if (UserState.HealthRecords != null)
                     {

@@ -188,8 +188,9 @@ namespace Melviren.Tests
             Assert.Contains("Penicillin allergy", page);
             Assert.DoesNotContain("Cetirizine", page);
             s.Open("Contacts?load=1").Has("activity started: EmergencyContactsActivity");
-            Assert.Contains("Tom Morgan", s.Page());
-            Assert.Contains("Amy Morgan", s.Page());
+            string contacts = s.Page();
+            Assert.Contains("Tom Morgan", contacts);
+            Assert.Contains("Amy Morgan", contacts);
         }
 
         [Fact]

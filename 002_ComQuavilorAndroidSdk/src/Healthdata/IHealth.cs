@@ -20,17 +20,17 @@ namespace Com.Quavilor.Android.Sdk.Healthdata {
 		/// the bare name refers to the property, hence the fully qualified type.
 		/// </summary>
 		global::Com.Quavilor.Android.Sdk.Healthdata.IDataResolver IDataResolver {
-			[global::Android.Runtime.Register ("getIDataResolver", "()Lcom/quavilor/android/sdk/healthdata/IDataResolver;", "GetGetIDataResolverHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+			[global::Android.Runtime.Register ("getIDataResolver", "()Lcom/quavilor/android/sdk/healthdata/IDataResolver;", "GetGetIDataResolverHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 			get;
 		}
 
 		global::Com.Quavilor.Android.Sdk.Healthdata.IDataWatcher IDataWatcher {
-			[global::Android.Runtime.Register ("getIDataWatcher", "()Lcom/quavilor/android/sdk/healthdata/IDataWatcher;", "GetGetIDataWatcherHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+			[global::Android.Runtime.Register ("getIDataWatcher", "()Lcom/quavilor/android/sdk/healthdata/IDataWatcher;", "GetGetIDataWatcherHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 			get;
 		}
 
 		global::Com.Quavilor.Android.Sdk.Healthdata.IDeviceManager IDeviceManager {
-			[global::Android.Runtime.Register ("getIDeviceManager", "()Lcom/quavilor/android/sdk/healthdata/IDeviceManager;", "GetGetIDeviceManagerHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+			[global::Android.Runtime.Register ("getIDeviceManager", "()Lcom/quavilor/android/sdk/healthdata/IDeviceManager;", "GetGetIDeviceManagerHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 			get;
 		}
 
@@ -38,7 +38,7 @@ namespace Com.Quavilor.Android.Sdk.Healthdata {
 		/// Maps isKeyAccessible with signature "()Z", so the value crosses JNI as a Java boolean.
 		/// </summary>
 		bool IsKeyAccessible {
-			[global::Android.Runtime.Register ("isKeyAccessible", "()Z", "GetIsKeyAccessibleHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+			[global::Android.Runtime.Register ("isKeyAccessible", "()Z", "GetIsKeyAccessibleHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 			get;
 		}
 
@@ -47,44 +47,44 @@ namespace Com.Quavilor.Android.Sdk.Healthdata {
 		/// this binding.
 		/// </summary>
 		global::Android.OS.Bundle UserProfile {
-			[global::Android.Runtime.Register ("getUserProfile", "()Landroid/os/Bundle;", "GetGetUserProfileHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+			[global::Android.Runtime.Register ("getUserProfile", "()Landroid/os/Bundle;", "GetGetUserProfileHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 			get;
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='getConnectionResult2' and count(parameter)=1 and parameter[1][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("getConnectionResult2", "(Landroid/os/Bundle;)Landroid/os/Bundle;", "GetGetConnectionResult2_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("getConnectionResult2", "(Landroid/os/Bundle;)Landroid/os/Bundle;", "GetGetConnectionResult2_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle GetConnectionResult2 (global::Android.OS.Bundle p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='getConnectionResult' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
-		[global::Android.Runtime.Register ("getConnectionResult", "(Ljava/lang/String;I)Landroid/os/Bundle;", "GetGetConnectionResult_Ljava_lang_String_IHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("getConnectionResult", "(Ljava/lang/String;I)Landroid/os/Bundle;", "GetGetConnectionResult_Ljava_lang_String_IHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle GetConnectionResult (string p0, int p1);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='getUserProfile2' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("getUserProfile2", "(Ljava/lang/String;)Landroid/os/Bundle;", "GetGetUserProfile2_Ljava_lang_String_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("getUserProfile2", "(Ljava/lang/String;)Landroid/os/Bundle;", "GetGetUserProfile2_Ljava_lang_String_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle GetUserProfile2 (string p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='itorraZoDataPermissionAcquired2' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("itorraZoDataPermissionAcquired2", "(Ljava/lang/String;Landroid/os/Bundle;)Landroid/os/Bundle;", "GetItorraZoDataPermissionAcquired2_Ljava_lang_String_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("itorraZoDataPermissionAcquired2", "(Ljava/lang/String;Landroid/os/Bundle;)Landroid/os/Bundle;", "GetItorraZoDataPermissionAcquired2_Ljava_lang_String_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle IsHealthDataPermissionAcquired2 (string p0, global::Android.OS.Bundle p1);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='itorraZoDataPermissionAcquired' and count(parameter)=1 and parameter[1][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("itorraZoDataPermissionAcquired", "(Landroid/os/Bundle;)Landroid/os/Bundle;", "GetItorraZoDataPermissionAcquired_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("itorraZoDataPermissionAcquired", "(Landroid/os/Bundle;)Landroid/os/Bundle;", "GetItorraZoDataPermissionAcquired_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle IsHealthDataPermissionAcquired (global::Android.OS.Bundle p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='requestHealthDataPermissions2' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='com.quavilor.android.sdk.internal.healthdata.HealthResultReceiver'] and parameter[3][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("requestHealthDataPermissions2", "(Ljava/lang/String;Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;Landroid/os/Bundle;)Landroid/content/Intent;", "GetRequestHealthDataPermissions2_Ljava_lang_String_Lcom_quavilor_android_sdk_internal_healthdata_HealthResultReceiver_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("requestHealthDataPermissions2", "(Ljava/lang/String;Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;Landroid/os/Bundle;)Landroid/content/Intent;", "GetRequestHealthDataPermissions2_Ljava_lang_String_Lcom_quavilor_android_sdk_internal_healthdata_HealthResultReceiver_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.Content.Intent RequestHealthDataPermissions2 (string p0, global::Com.Quavilor.Android.Sdk.Internal.Healthdata.HealthResultReceiver p1, global::Android.OS.Bundle p2);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='requestHealthDataPermissions' and count(parameter)=1 and parameter[1][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("requestHealthDataPermissions", "(Landroid/os/Bundle;)Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;", "GetRequestHealthDataPermissions_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("requestHealthDataPermissions", "(Landroid/os/Bundle;)Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;", "GetRequestHealthDataPermissions_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Com.Quavilor.Android.Sdk.Internal.Healthdata.HealthResultReceiver RequestHealthDataPermissions (global::Android.OS.Bundle p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='waitForInit2' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='com.quavilor.android.sdk.internal.healthdata.HealthResultReceiver'] and parameter[3][@type='long']]"
-		[global::Android.Runtime.Register ("waitForInit2", "(Ljava/lang/String;Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;J)V", "GetWaitForInit2_Ljava_lang_String_Lcom_quavilor_android_sdk_internal_healthdata_HealthResultReceiver_JHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("waitForInit2", "(Ljava/lang/String;Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;J)V", "GetWaitForInit2_Ljava_lang_String_Lcom_quavilor_android_sdk_internal_healthdata_HealthResultReceiver_JHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		void WaitForInit2 (string p0, global::Com.Quavilor.Android.Sdk.Internal.Healthdata.HealthResultReceiver p1, long p2);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='waitForInit' and count(parameter)=1 and parameter[1][@type='long']]"
-		[global::Android.Runtime.Register ("waitForInit", "(J)Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;", "GetWaitForInit_JHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("waitForInit", "(J)Lcom/quavilor/android/sdk/internal/healthdata/HealthResultReceiver;", "GetWaitForInit_JHandler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Com.Quavilor.Android.Sdk.Internal.Healthdata.HealthResultReceiver WaitForInit (long p0);
 
 	}

@@ -14,7 +14,7 @@ namespace Com.Quavilor.Android.Sdk.Healthdata {
 	public interface IHealthDataObserver : global::Android.OS.IInterface {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealthDataObserver']/method[@name='onChange' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("onChange", "(Ljava/lang/String;)V", "GetOnChange_Ljava_lang_String_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthDataObserverInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("onChange", "(Ljava/lang/String;)V", "GetOnChange_Ljava_lang_String_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthDataObserverInvoker, Quavilor.SHealth")]
 		void OnChange (string p0);
 
 	}

@@ -11,7 +11,7 @@ namespace Com.Quavilor.Android.Sdk.Internal.Healthdata {
 	public interface IHealthResultReceiver : global::Android.OS.IInterface {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.internal.healthdata']/interface[@name='IHealthResultReceiver']/method[@name='send' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("send", "(ILandroid/os/Bundle;)V", "GetSend_ILandroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Internal.Healthdata.IHealthResultReceiverInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("send", "(ILandroid/os/Bundle;)V", "GetSend_ILandroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Internal.Healthdata.IHealthResultReceiverInvoker, Quavilor.SHealth")]
 		void Send (int p0, global::Android.OS.Bundle p1);
 
 	}

@@ -16,7 +16,7 @@ namespace Com.Quavilor.Android.Sdk.Internal.Healthdata {
 	public interface IRemoteResultListener : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.internal.healthdata']/interface[@name='RemoteResultListener']/method[@name='onReceiveHealthResult' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='T extends com.quavilor.android.sdk.healthdata.HealthResultHolder.BaseResult']]"
-		[global::Android.Runtime.Register ("onReceiveHealthResult", "(ILcom/quavilor/android/sdk/healthdata/HealthResultHolder$BaseResult;)V", "GetOnReceiveHealthResult_ILcom_quavilor_android_sdk_healthdata_HealthResultHolder_BaseResult_Handler:Com.Quavilor.Android.Sdk.Internal.Healthdata.IRemoteResultListenerInvoker, Quavilor.TorraZo")]
+		[global::Android.Runtime.Register ("onReceiveHealthResult", "(ILcom/quavilor/android/sdk/healthdata/HealthResultHolder$BaseResult;)V", "GetOnReceiveHealthResult_ILcom_quavilor_android_sdk_healthdata_HealthResultHolder_BaseResult_Handler:Com.Quavilor.Android.Sdk.Internal.Healthdata.IRemoteResultListenerInvoker, Quavilor.SHealth")]
 		void OnReceiveHealthResult (int p0, global::Java.Lang.Object p1);
 
 	}

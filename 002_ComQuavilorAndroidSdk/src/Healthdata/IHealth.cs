@@ -63,12 +63,12 @@ namespace Com.Quavilor.Android.Sdk.Healthdata {
 		[global::Android.Runtime.Register ("getUserProfile2", "(Ljava/lang/String;)Landroid/os/Bundle;", "GetGetUserProfile2_Ljava_lang_String_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle GetUserProfile2 (string p0);
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='itorraZoDataPermissionAcquired2' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("itorraZoDataPermissionAcquired2", "(Ljava/lang/String;Landroid/os/Bundle;)Landroid/os/Bundle;", "GetItorraZoDataPermissionAcquired2_Ljava_lang_String_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='isHealthDataPermissionAcquired2' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle']]"
+		[global::Android.Runtime.Register ("isHealthDataPermissionAcquired2", "(Ljava/lang/String;Landroid/os/Bundle;)Landroid/os/Bundle;", "GetIsHealthDataPermissionAcquired2_Ljava_lang_String_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle IsHealthDataPermissionAcquired2 (string p0, global::Android.OS.Bundle p1);
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='itorraZoDataPermissionAcquired' and count(parameter)=1 and parameter[1][@type='android.os.Bundle']]"
-		[global::Android.Runtime.Register ("itorraZoDataPermissionAcquired", "(Landroid/os/Bundle;)Landroid/os/Bundle;", "GetItorraZoDataPermissionAcquired_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='isHealthDataPermissionAcquired' and count(parameter)=1 and parameter[1][@type='android.os.Bundle']]"
+		[global::Android.Runtime.Register ("isHealthDataPermissionAcquired", "(Landroid/os/Bundle;)Landroid/os/Bundle;", "GetIsHealthDataPermissionAcquired_Landroid_os_Bundle_Handler:Com.Quavilor.Android.Sdk.Healthdata.IHealthInvoker, Quavilor.SHealth")]
 		global::Android.OS.Bundle IsHealthDataPermissionAcquired (global::Android.OS.Bundle p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quavilor.android.sdk.healthdata']/interface[@name='IHealth']/method[@name='requestHealthDataPermissions2' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='com.quavilor.android.sdk.internal.healthdata.HealthResultReceiver'] and parameter[3][@type='android.os.Bundle']]"

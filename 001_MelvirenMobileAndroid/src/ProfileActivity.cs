@@ -460,7 +460,7 @@ namespace Melviren.Mobile.Android
 
                 }
             }
-            public void RequestSHealthPersmission()
+            public void RequestSHealthPermission()
             {
                 HealthPermissionManager PermissionManager = new HealthPermissionManager(hStore);
                 try
@@ -1223,7 +1223,7 @@ namespace Melviren.Mobile.Android
             {
                 // Connection succeeded, so the permission check runs next.
                 activity.ConnectedToSHealth = true;
-                activity.RequestSHealthPersmission();                
+                activity.RequestSHealthPermission();                
             }
 
             public void OnConnectionFailed(HealthConnectionErrorResult error)

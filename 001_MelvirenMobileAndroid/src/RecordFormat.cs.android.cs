@@ -144,8 +144,8 @@ namespace Melviren.Mobile.Android
                             Selected = " selected=\"true\" ";
                         if (Option.Contains("="))
                         {
-                            string[] Wtf = Option.Split('=');
-                            Select += "<option value=\"" + Wtf[1] + "\" " + Selected + " >" + Wtf[0] + "</option>\n";
+                            string[] LabelAndValue = Option.Split('=');
+                            Select += "<option value=\"" + LabelAndValue[1] + "\" " + Selected + " >" + LabelAndValue[0] + "</option>\n";
                         }
                         else
                         {

@@ -306,11 +306,11 @@ namespace Melviren.Mobile.Android
                         {
                             var newImage = await Core.Client.MelvirenHttpClient.GetFileAsync("00000000-0000-0000-0000-000000000007", "1");
 
-                            var bmpt = BitmapFactory.DecodeByteArray(newImage, 0, newImage.Length);
+                            var bitmap = BitmapFactory.DecodeByteArray(newImage, 0, newImage.Length);
 
                             using (var fos = new System.IO.FileStream(LocalFileName, FileMode.Create))
                             {
-                                bmpt.Compress(Bitmap.CompressFormat.Jpeg, 100, fos);
+                                bitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, fos);
                             }
                         }
                     }

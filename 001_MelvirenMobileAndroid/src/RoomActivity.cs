@@ -20,7 +20,7 @@ namespace Melviren.Mobile.Android
         {
             base.OnCreate(bundle);
 
-            session = new Session(this, UserState.VideoCallRoom, new AndroidSessionOpitons());
+            session = new Session(this, UserState.VideoCallRoom, new AndroidSessionOptions());
             session.Connected += (sender, e) =>
             {
                 Toast.MakeText(this, "You are connected to the video consultation.", ToastLength.Long).Show();

@@ -3,7 +3,7 @@ using Com.Opentok.Android.Session;
 namespace Melviren.Mobile.Android
 {
     // USED IN VIDEO SESSIONS
-    public class AndroidSessionOpitons : SessionOptions
+    public class AndroidSessionOptions : SessionOptions
     {
         /// <summary>
         /// Makes OpenTok render video into TextureView instead of SurfaceView.

@@ -459,11 +459,11 @@ namespace Melviren.Mobile.Android
 						_record.Files = new List<HealthFile>();
 					}
 
-					var element = new AddEditView()
+					var addEdit = new AddEditView()
 					{
 						Model = _record
 					};
-					var s2 = element.GenerateString();
+					var s2 = addEdit.GenerateString();
 					_hrActivity.webView.LoadDataWithBaseURL("file:///android_asset/", s2, "text/html", "UTF-8", null);
 				});
 

@@ -192,9 +192,9 @@ namespace Melviren.Mobile.Android
             {
 
                 // A null result is treated as a failed request, the same as an exception.
-                var use = await Core.Client.MelvirenHttpClient.UseAutoDetect(ImageData);
+                var healthData = await Core.Client.MelvirenHttpClient.UseAutoDetect(ImageData);
 
-                if (use == null)
+                if (healthData == null)
                 {
                     //Request failed
                     var builder = new AlertDialog.Builder(this);
@@ -208,11 +208,11 @@ namespace Melviren.Mobile.Android
                 {
                     // Only the exact message "OK" counts as success; any other text is shown to
                     // the user as the error.
-                    if (use.Message == "OK")
+                    if (healthData.Message == "OK")
                     {
                         // The response replaces the whole cached record list, and any half-built
                         // new record is discarded.
-                        UserState.HealthRecords = use;
+                        UserState.HealthRecords = healthData;
                         UserState.NewRecord = null;
                         var builder = new AlertDialog.Builder(this);
                         builder.SetTitle("Melviren");
@@ -235,7 +235,7 @@ namespace Melviren.Mobile.Android
                         //There was problem
                         var builder = new AlertDialog.Builder(this);
                         builder.SetTitle("Melviren");
-                        builder.SetMessage(use.Message);
+                        builder.SetMessage(healthData.Message);
                         builder.SetCancelable(false);
                         builder.SetPositiveButton("OK", delegate { return; });
                         builder.Create().Show();

@@ -22,13 +22,13 @@ namespace Melviren.Mobile.Android
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.ConnectDevices);
-            var InsightsWebview = FindViewById<WebView>(Resource.Id.deviceswebview);
+            var webView = FindViewById<WebView>(Resource.Id.deviceswebview);
 
-            InsightsWebview.Settings.JavaScriptEnabled = true;
-            InsightsWebview.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
-            InsightsWebview.Settings.SetAppCacheEnabled(false);
+            webView.Settings.JavaScriptEnabled = true;
+            webView.Settings.SetRenderPriority(WebSettings.RenderPriority.High);
+            webView.Settings.SetAppCacheEnabled(false);
 
-            InsightsWebview.SetWebViewClient(new ActivityWebViewClient(this, this));
+            webView.SetWebViewClient(new ActivityWebViewClient(this, this));
 
             //Set the cookie for the url and load it in the webview
             var cookieManager = global::Android.Webkit.CookieManager.Instance;
@@ -37,13 +37,13 @@ namespace Melviren.Mobile.Android
             // cookies.
             cookieManager.RemoveAllCookie();
 
-            var webpath = Core.Client.MelvirenHttpClient.AuthCookies.GetCookies(new System.Uri("https://app.melviren.com/"));
+            var cookies = Core.Client.MelvirenHttpClient.AuthCookies.GetCookies(new System.Uri("https://app.melviren.com/"));
 
-            for (int i = 0; i < webpath.Count; i++)
+            for (int i = 0; i < cookies.Count; i++)
             {
-                var cookieValue = webpath[i].Value;
-                var cookieDomain = webpath[i].Domain;
-                var cookieName = webpath[i].Name;
+                var cookieValue = cookies[i].Value;
+                var cookieDomain = cookies[i].Domain;
+                var cookieName = cookies[i].Name;
                 // Each cookie from the HTTP client's store is copied into the WebView under its
                 // own domain.
                 cookieManager.SetCookie(cookieDomain, cookieName + "=" + cookieValue);
@@ -51,7 +51,7 @@ namespace Melviren.Mobile.Android
 
             // The user ID in the query string comes from the signed-in user, so this screen needs
             // LoggedInUser to be set.
-            InsightsWebview.LoadUrl("https://app.healthportal.example/embeddedportal/connectdevices/?normalfont=1&hidetitle=1&ID=" + UserState.LoggedInUser.ID);
+            webView.LoadUrl("https://app.healthportal.example/embeddedportal/connectdevices/?normalfont=1&hidetitle=1&ID=" + UserState.LoggedInUser.ID);
 
         }
 

@@ -109,11 +109,11 @@ namespace Melviren.Mobile.Android
 
             // The contacts view is built from the record list, so contacts are taken from the
             // loaded health records.
-            var model = new Melviren.Mobile.Android.Views.EmergencyContactsView() { Model = UserState.HealthRecords.Records };
+            var view = new Melviren.Mobile.Android.Views.EmergencyContactsView() { Model = UserState.HealthRecords.Records };
 
             //Load the string
 
-            var html = model.GenerateString();
+            var html = view.GenerateString();
 
             webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html", "UTF-8", null);
         }

@@ -60,14 +60,14 @@ namespace Melviren.Mobile.Android
                 // For "hybrid:Record?Id=5", the action is "Record" and the query is "Id=5".
                 var split = url.Substring(prefix.Length).Split('?');
                 var action = split[0];
-                var tag = System.Web.HttpUtility.ParseQueryString(split[1]);
+                var query = System.Web.HttpUtility.ParseQueryString(split[1]);
 
 
                 if (action == "Record")
                 {
                     // The chosen record is passed to the next screen through shared UserState, not
                     // an intent extra. It must be set before StartActivity.
-                    UserState.CurrentRecordID = tag["Id"];
+                    UserState.CurrentRecordID = query["Id"];
                     _context.StartActivity(typeof(HealthRecordActivity));
                 }
                 else if (action == "Contacts")
@@ -134,11 +134,11 @@ namespace Melviren.Mobile.Android
 
             // The view model is the live record list in UserState, read once when the screen is
             // created.
-            var model = new Melviren.Mobile.Android.Views.EmergencyRecordsView() { Model = UserState.HealthRecords.Records };
+            var view = new Melviren.Mobile.Android.Views.EmergencyRecordsView() { Model = UserState.HealthRecords.Records };
 
             //Load the string
 
-            var html = model.GenerateString();
+            var html = view.GenerateString();
 
             // The asset base URL lets relative CSS, script and image paths in the generated HTML
             // resolve to files bundled in the app's assets.

@@ -16,7 +16,7 @@ namespace Melviren.Mobile.Android
     [Activity(Label = "Friend", ScreenOrientation  = global::Android.Content.PM.ScreenOrientation.Portrait)]
     public class FriendActivity : Activity
     {
-        public UserFriend SelectedProvider;
+        public UserFriend SelectedFriend;
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -31,31 +31,31 @@ namespace Melviren.Mobile.Android
             // A missing or non-numeric ID leaves RecIndex at 0, so the first item is shown.
             int.TryParse(UserState.CurrentRecordID, out RecIndex);
 
-            // This local hides the SelectedProvider field; it is copied to the field below so the
+            // This local hides the SelectedFriend field; it is copied to the field below so the
             // client can read it.
-            UserFriend SelectedProvider = null;
+            UserFriend SelectedFriend = null;
 
             bool IsFriendRequest = this.Intent.GetBooleanExtra("IsFriendRequest", false);
             if (IsFriendRequest == false)
             {
                 // Indexes only connected friends, matching the list the friends screen builds. An
                 // index out of range throws.
-                SelectedProvider = UserState.Friends.Friends.Where(f => f.IsConnected == true).ToList()[RecIndex];
+                SelectedFriend = UserState.Friends.Friends.Where(f => f.IsConnected == true).ToList()[RecIndex];
             }
             else
             {
-                SelectedProvider = UserState.FriendRequests.Friends[RecIndex];
+                SelectedFriend = UserState.FriendRequests.Friends[RecIndex];
             }
 
             // The flag is stored on the shared object from UserState, so it stays set on that list
             // entry.
-            SelectedProvider.IsFriendRequest = IsFriendRequest;
-            this.SelectedProvider = SelectedProvider;
+            SelectedFriend.IsFriendRequest = IsFriendRequest;
+            this.SelectedFriend = SelectedFriend;
 
-            var HRView = new FriendView() { Model = SelectedProvider };
-            var HRDataString = HRView.GenerateString();
+            var view = new FriendView() { Model = SelectedFriend };
+            var html = view.GenerateString();
 
-            webView.LoadDataWithBaseURL("file:///android_asset/", HRDataString, "text/html", "UTF-8", null);
+            webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html", "UTF-8", null);
         }
 
         private class ActivityWebViewClient : WebViewClient
@@ -138,7 +138,7 @@ namespace Melviren.Mobile.Android
             }
 
             /// <summary>
-            /// Accepts or rejects SelectedProvider. On "OK" it refreshes both friend lists and
+            /// Accepts or rejects SelectedFriend. On "OK" it refreshes both friend lists and
             /// opens HealthProvidersActivity.
             /// </summary>
             private async void ConnectWithFriend(bool Accept)
@@ -149,12 +149,12 @@ namespace Melviren.Mobile.Android
 
                 if (Accept)
                 {
-                    friends = await MelvirenHttpClient.AcceptFriendRequest(_hrActivity.SelectedProvider);
+                    friends = await MelvirenHttpClient.AcceptFriendRequest(_hrActivity.SelectedFriend);
 
                 }
                 else
                 {
-                    friends = await MelvirenHttpClient.RejectFriendRequest(_hrActivity.SelectedProvider);
+                    friends = await MelvirenHttpClient.RejectFriendRequest(_hrActivity.SelectedFriend);
                 }
 
                 if (friends == null)

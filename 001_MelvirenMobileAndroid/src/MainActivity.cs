@@ -317,16 +317,16 @@ namespace Melviren.Mobile.Android
                     UserState.MyHealthScore = "50";
                 }
                 
-                HealthFeed searchResult = await MelvirenHttpClient.GetHealthFeed();
+                HealthFeed feed = await MelvirenHttpClient.GetHealthFeed();
 
                 // The feed is reset before the response is checked, so a failed or non-OK result
                 // leaves an empty list.
                 UserState.Feed = new HealthFeed();
                 UserState.Feed.FeedItems = new List<FeedItemModel>();
                 
-                if (searchResult != null && searchResult.Message == "OK")
+                if (feed != null && feed.Message == "OK")
                 {
-                    UserState.Feed = searchResult;
+                    UserState.Feed = feed;
                 }
                 
                 LoadProfileImage();
@@ -386,13 +386,13 @@ namespace Melviren.Mobile.Android
                 }
 
                 // Get user feed
-                HealthFeed searchResult = await MelvirenHttpClient.GetHealthFeed();
+                HealthFeed feed = await MelvirenHttpClient.GetHealthFeed();
 
                 // Unlike LoadUserData, failed calls here leave HealthRecords and Feed as they
                 // were.
-                if (searchResult != null && searchResult.Message == "OK")
+                if (feed != null && feed.Message == "OK")
                 {
-                    UserState.Feed = searchResult;
+                    UserState.Feed = feed;
                 }
                 
                 // Load profile image from records

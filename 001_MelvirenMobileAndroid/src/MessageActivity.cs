@@ -56,12 +56,12 @@ namespace Melviren.Mobile.Android
                 Messages = messages
             };
 
-            var messageDetail = new MessageView()
+            var view = new MessageView()
             {
                 Model = messageDetails
             };
 
-            var s = messageDetail.GenerateString();
+            var s = view.GenerateString();
             webView.LoadDataWithBaseURL("file:///android_asset/", s, "text/html", "UTF-8", null);
         }
 

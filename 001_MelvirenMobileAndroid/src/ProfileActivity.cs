@@ -594,33 +594,33 @@ namespace Melviren.Mobile.Android
         }
         class PermissionResultHolderListener : Java.Lang.Object, IHealthResultHolderResultListener
         {
-            private ActivityWebViewClient activity;
-            public PermissionResultHolderListener(ActivityWebViewClient Activity)
+            private ActivityWebViewClient client;
+            public PermissionResultHolderListener(ActivityWebViewClient client)
             {
-                activity = Activity;
+                this.client = client;
             }
 
             public void OnResult(Java.Lang.Object Result)
             {
                 // Parsing the result of permission request
-                HealthPermissionManager.PermissionResult case_result = (HealthPermissionManager.PermissionResult)Result;
-                IDictionary<HealthPermissionManager.PermissionKey, Java.Lang.Boolean> permission_result = case_result.ResultMap;
+                HealthPermissionManager.PermissionResult permissionResult = (HealthPermissionManager.PermissionResult)Result;
+                IDictionary<HealthPermissionManager.PermissionKey, Java.Lang.Boolean> resultMap = permissionResult.ResultMap;
 
                 // getting resulted permission to check whether the permission is acquired
-                foreach (KeyValuePair<HealthPermissionManager.PermissionKey, Java.Lang.Boolean> pair in permission_result)
+                foreach (KeyValuePair<HealthPermissionManager.PermissionKey, Java.Lang.Boolean> pair in resultMap)
                 {
                     if (pair.Value == Java.Lang.Boolean.False)
                     {
                         // Denied types are removed so that FetchSHealthData only builds requests
                         // for granted types.
-                        activity.hPermissionKeys.Remove(pair.Key);
+                        client.hPermissionKeys.Remove(pair.Key);
                     }
                 }
 
                 // An empty list means the user granted nothing, so no read is started.
-                if (activity.hPermissionKeys.Count == 0)
+                if (client.hPermissionKeys.Count == 0)
                 {
-                    AlertDialog.Builder alert = new AlertDialog.Builder(activity._context);
+                    AlertDialog.Builder alert = new AlertDialog.Builder(client._context);
                     alert.SetTitle("Quavilor Health");
                     alert.SetMessage("You did not grant permissions to access any data from Quavilor Health. No data will be imported into your Melviren account.");
                     alert.SetCancelable(false);
@@ -632,11 +632,11 @@ namespace Melviren.Mobile.Android
                 {
                     try
                     {
-                        activity.FetchSHealthData();
+                        client.FetchSHealthData();
                     }
                     catch (System.Exception ex)
                     {
-                        AlertDialog.Builder alert = new AlertDialog.Builder(activity._context);
+                        AlertDialog.Builder alert = new AlertDialog.Builder(client._context);
                         alert.SetTitle("Quavilor Health");
                         alert.SetMessage("There was problem getting data from Quavilor Health. Please try again.");
                         alert.SetCancelable(false);
@@ -1212,23 +1212,23 @@ namespace Melviren.Mobile.Android
         }
         class HealthDataConnection : Java.Lang.Object, HealthDataStore.IConnectionListener
         {
-            private ActivityWebViewClient activity;
+            private ActivityWebViewClient client;
 
-            public HealthDataConnection(ActivityWebViewClient activity)
+            public HealthDataConnection(ActivityWebViewClient client)
             {
-                this.activity = activity;
+                this.client = client;
             }
 
             public void OnConnected()
             {
                 // Connection succeeded, so the permission check runs next.
-                activity.ConnectedToSHealth = true;
-                activity.RequestSHealthPermission();                
+                client.ConnectedToSHealth = true;
+                client.RequestSHealthPermission();                
             }
 
             public void OnConnectionFailed(HealthConnectionErrorResult error)
             {                
-                AlertDialog.Builder alert = new AlertDialog.Builder(activity._context);
+                AlertDialog.Builder alert = new AlertDialog.Builder(client._context);
                 alert.SetTitle("Quavilor Health");
                 alert.SetMessage("There was a problem connecting with Quavilor Health. Please ensure that the latest version of Quavilor Health is installed and enabled on your phone.");
                 alert.SetCancelable(false);
@@ -1237,10 +1237,10 @@ namespace Melviren.Mobile.Android
                 dialog.Show();
 
                 // A failed connection or a disconnect resets the stored sync choice to false.
-                activity.ConnectedToSHealth = false;
+                client.ConnectedToSHealth = false;
 
                 //update user setting to sync with Quavilor health
-                ISharedPreferences prefs = activity._context.GetSharedPreferences("Melviren", FileCreationMode.Private);
+                ISharedPreferences prefs = client._context.GetSharedPreferences("Melviren", FileCreationMode.Private);
                 ISharedPreferencesEditor editor = prefs.Edit();
                 editor.PutBoolean("QuavilorHealth", false);
                 editor.Apply();
@@ -1248,10 +1248,10 @@ namespace Melviren.Mobile.Android
 
             public void OnDisconnected()
             {
-                activity.ConnectedToSHealth = false;
+                client.ConnectedToSHealth = false;
 
                 //update user setting to sync with Quavilor health
-                ISharedPreferences prefs = activity._context.GetSharedPreferences("Melviren", FileCreationMode.Private);
+                ISharedPreferences prefs = client._context.GetSharedPreferences("Melviren", FileCreationMode.Private);
                 ISharedPreferencesEditor editor = prefs.Edit();
                 editor.PutBoolean("QuavilorHealth", false);
                 editor.Apply();

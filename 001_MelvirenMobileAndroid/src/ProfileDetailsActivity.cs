@@ -123,11 +123,11 @@ namespace Melviren.Mobile.Android
             // profile page shows no gender rather than that prompt text.
             if(UserState.LoggedInUser.Gender == "Select an Item") { UserState.LoggedInUser.Gender = ""; }
 
-            var model = new Melviren.Mobile.Android.Views.ProfileDetailsView() { Model = UserState.LoggedInUser };
+            var view = new Melviren.Mobile.Android.Views.ProfileDetailsView() { Model = UserState.LoggedInUser };
 
             //Load the string
 
-            var html = model.GenerateString();
+            var html = view.GenerateString();
 
             webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html", "UTF-8", null);
         }

@@ -23,10 +23,10 @@ namespace Melviren.Mobile.Android
             webView.Settings.JavaScriptEnabled = true;
             webView.SetWebViewClient(new ActivityWebViewClient(this, this));
 
-            var count = 0;
+            var providerIndex = 0;
             // CurrentRecordID doubles here as the provider's list index; a non-numeric value
             // parses to 0 and selects the first provider.
-            int.TryParse(UserState.CurrentRecordID, out count);
+            int.TryParse(UserState.CurrentRecordID, out providerIndex);
 
             HealthProvider HealthProvider = null;
             bool searchResult = this.Intent.GetBooleanExtra("IsSearchResult", false);
@@ -35,11 +35,11 @@ namespace Melviren.Mobile.Android
             // depending on the intent extra, so the caller must set both consistently.
             if (!searchResult)
             {
-                HealthProvider = UserState.HealthProviders.Providers[count];
+                HealthProvider = UserState.HealthProviders.Providers[providerIndex];
             }
             else
             {
-                HealthProvider = UserState.HealthProvidersSearchResults.Providers[count];
+                HealthProvider = UserState.HealthProvidersSearchResults.Providers[providerIndex];
                 HealthProvider.IsSearchResult = true;
             }
 

@@ -166,7 +166,7 @@ namespace Melviren.Mobile.Android
 
         public static string ProcessRecord(ref Record UserRecord, System.Collections.Specialized.NameValueCollection Values)
         {
-            string ButtonCheck = string.Empty;
+            string ValidationMessage = string.Empty;
 
             if (UserRecord.Category == "Consultation" ||
                 UserRecord.Category == "Personal" ||
@@ -178,8 +178,8 @@ namespace Melviren.Mobile.Android
                     string.IsNullOrEmpty(Values[UserRecord.Category + "date"]) ||
                     string.IsNullOrEmpty(Values[UserRecord.Category + "description"]))
                 {
-                    ButtonCheck = "The record Title, Date and Description are required fields. Please complete the required fields and try again.";
-                    return ButtonCheck;
+                    ValidationMessage = "The record Title, Date and Description are required fields. Please complete the required fields and try again.";
+                    return ValidationMessage;
                 }
 
                 UserRecord.Title = Values[UserRecord.Category + "title"] != null ? Values[UserRecord.Category + "title"] : UserRecord.Title;
@@ -200,8 +200,8 @@ namespace Melviren.Mobile.Android
                     // Server will take care of the Interactive form but NOT WITH REQUIRED FIELDS
                     if (Element.Attribute("required") != null && Element.Attribute("required").Value == "true" && string.IsNullOrEmpty(Value))
                     {
-                        ButtonCheck = Element.Attribute("title").Value + " is a required field. Please complete the required fields and try again.";                        
-                        return ButtonCheck;
+                        ValidationMessage = Element.Attribute("title").Value + " is a required field. Please complete the required fields and try again.";                        
+                        return ValidationMessage;
                     }
 
                     //use the flagged fields to set Record Title and Date
@@ -224,15 +224,15 @@ namespace Melviren.Mobile.Android
                     //remove -
                     Property = Property.Replace("-", "");
 
-                    PropertyInfo ClassType = UserRecord.Description.GetType().GetProperty(Property, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    PropertyInfo DescriptionProperty = UserRecord.Description.GetType().GetProperty(Property, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
 
-                    if (ClassType != null)
+                    if (DescriptionProperty != null)
                     {
-                        ClassType.SetValue(UserRecord.Description, Value, null);
+                        DescriptionProperty.SetValue(UserRecord.Description, Value, null);
                     }
                 }
             }
-            return ButtonCheck;
+            return ValidationMessage;
 
         }
 		

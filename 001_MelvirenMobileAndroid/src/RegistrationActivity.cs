@@ -266,13 +266,13 @@ namespace Melviren.Mobile.Android
                 UserState.MyHealthScore = healthScore != null ? healthScore.Score.ToString() : "50";
 
                 //Get user activity feed
-                var activity = await Core.Client.MelvirenHttpClient.GetHealthFeed();
+                var feed = await Core.Client.MelvirenHttpClient.GetHealthFeed();
 
-                if (activity != null)
+                if (feed != null)
                 {
-                    if (activity.Message == "OK")
+                    if (feed.Message == "OK")
                     {
-                        UserState.Feed = activity;
+                        UserState.Feed = feed;
                     }
                 }
 

@@ -57,14 +57,14 @@ namespace Melviren.Mobile.Android
                 var data = url.Substring(prefix.Length).Split('?');
 
                 var action = data[0];
-                var tag = System.Web.HttpUtility.ParseQueryString(data[1]);
+                var query = System.Web.HttpUtility.ParseQueryString(data[1]);
 
                 // The Id is a position in UserState.HealthProviders.Providers, the same list
                 // OnCreate gives to the page. If TryParse fails, providerID stays 0.
                 if (action == "Provider")
                 {
                     int providerID = 0;
-                    int.TryParse(tag["Id"], out providerID);
+                    int.TryParse(query["Id"], out providerID);
 
                     var selectedProvider = UserState.HealthProviders.Providers[providerID];
 
@@ -84,7 +84,7 @@ namespace Melviren.Mobile.Android
                     // The Id is a position in the filtered list of connected friends, not in the
                     // full friends list.
                     int friendID = 0;
-                    int.TryParse(tag["Id"], out friendID);
+                    int.TryParse(query["Id"], out friendID);
 
                     // This filter must match the one in OnCreate, or Id 2 would point to a
                     // different friend than the one shown.
@@ -275,11 +275,11 @@ namespace Melviren.Mobile.Android
             viewModel.Friends = UserState.Friends.Friends.Where(f => f.IsConnected).ToList();
             viewModel.Providers = UserState.HealthProviders.Providers;
 
-            var model = new Melviren.Mobile.Android.Views.ShareProviderView() { Model = viewModel };
+            var view = new Melviren.Mobile.Android.Views.ShareProviderView() { Model = viewModel };
 
             //Load the string
 
-            var html = model.GenerateString();
+            var html = view.GenerateString();
 
             webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html", "UTF-8", null);
         }

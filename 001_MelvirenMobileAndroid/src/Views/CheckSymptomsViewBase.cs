@@ -69,7 +69,7 @@ namespace Melviren.Mobile.Android.Views
             for (var i = 0; i < values.Length; i++)
             {
                 var attr = values[i];
-                string attrVal = attr.Item1;
+                string separator = attr.Item1;
                 object value = attr.Item2;
                 bool isLiteral = attr.Item3;
 
@@ -93,7 +93,7 @@ namespace Melviren.Mobile.Android.Views
                 }
                 else
                 {
-                    writer.Write(attrVal);
+                    writer.Write(separator);
                 }
                 if (isLiteral) writer.Write(value);
                 else WriteTo(writer, value);

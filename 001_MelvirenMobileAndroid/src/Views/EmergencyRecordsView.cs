@@ -31,17 +31,17 @@ namespace Melviren.Mobile.Android.Views
 
 
 			var exercises = Model.Where( r => r.Category == "Exercise" ).Take(7).ToList();
-				var stepsToday = 0;
+				var averageSteps = 0;
 				if( exercises.Count > 0 ) {
 					var stepDays = 0;
 					foreach(var rec in exercises) 
 				    {
 				    	if( int.TryParse(rec.Description?.Steps, out int steps) ) {
-				    	stepsToday = stepsToday + steps;
+				    	averageSteps = averageSteps + steps;
 				    	stepDays++;
 				    	}
 				    }
-				    stepsToday = stepsToday / Math.Max(stepDays, 1);
+				    averageSteps = averageSteps / Math.Max(stepDays, 1);
 				}
 
 		var newRecordsList = Model.Where(r => r.Type == "Record" && r.Protected != true).ToList();
@@ -209,7 +209,7 @@ namespace Melviren.Mobile.Android.Views
 					<span>");
             
             #line 122 "EmergencyRecordsView.cshtml"
-                     Write(stepsToday);
+                     Write(averageSteps);
             
             #line default
             #line hidden

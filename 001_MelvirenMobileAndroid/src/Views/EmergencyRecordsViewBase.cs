@@ -68,7 +68,7 @@ namespace Melviren.Mobile.Android.Views
 			var wroteSomething = false;
 			for(var i = 0; i < values.Length; i++) {
 				var attrVal = values[i];
-				var val = attrVal.Item1;
+				var separator = attrVal.Item1;
 				var value = attrVal.Item2;
 				var isLiteral = attrVal.Item3;
 
@@ -89,7 +89,7 @@ namespace Melviren.Mobile.Android.Views
 					writer.Write(prefix);
 					first = false;
 				} else {
-					writer.Write(val);
+					writer.Write(separator);
 				}
 				// Literal parts are written raw; others go through WriteTo, so they are
 				// HTML-encoded unless they are an Action<TextWriter>.

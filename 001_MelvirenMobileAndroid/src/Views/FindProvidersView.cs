@@ -5,7 +5,7 @@ namespace Melviren.Mobile.Android.Views
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "16.5.0.521")]
 
-    public class @FindProvidersView : HealthRecordsViewBase
+    public class FindProvidersView : HealthRecordsViewBase
     {
 
         public List<string> Model
@@ -17,7 +17,7 @@ namespace Melviren.Mobile.Android.Views
         public override void Execute()
         {
             
-	var languages = Model;
+	var countries = Model;
 
 WriteLiteral("<!doctype html>\r\n<html");
 
@@ -372,12 +372,12 @@ WriteLiteral(" name=\"country\"");
 
 WriteLiteral(">\r\n\t\t\t\t\t\r\n");
 
-					foreach (var lang in languages)
+					foreach (var country in countries)
 					{
 
 WriteLiteral("\t\t\t\t\t\t<option ");
 
-                            if (lang == "United Kingdom") { 
+                            if (country == "United Kingdom") { 
 
 WriteLiteral("selected=yes");
 
@@ -385,7 +385,7 @@ WriteLiteral("selected=yes");
 
 WriteLiteral(">");
 
-                                                                            Write(lang);
+                                                                            Write(country);
 
 WriteLiteral("</option>\r\n");
 

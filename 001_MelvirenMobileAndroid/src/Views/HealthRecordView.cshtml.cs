@@ -466,11 +466,11 @@ namespace Melviren.Mobile.Android.Views
             #line 220 "..\..\RazorViews\HealthRecordView.cshtml"
                             foreach (var file in Model.Files)
                             {
-                                var title = file.Name.Split('\\');
-                                var layman = title[0];
-                                if (title.Count() > 1)
+                                var nameParts = file.Name.Split('\\');
+                                var layman = nameParts[0];
+                                if (nameParts.Count() > 1)
                                 {
-                                    layman = title[1];
+                                    layman = nameParts[1];
                                 }
                                 
                                 if (layman.Length > 35)

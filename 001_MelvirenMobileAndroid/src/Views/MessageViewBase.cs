@@ -56,7 +56,7 @@ namespace Melviren.Mobile.Android.Views {
             for (int i = 0; i < values.Length; i++) {
                 var value = values[i];
 
-                string nameString = value.Item1;
+                string separator = value.Item1;
                 object valueContents = value.Item2;
                 bool isLiteral = value.Item3;
 
@@ -80,7 +80,7 @@ namespace Melviren.Mobile.Android.Views {
                         // Only segments after the first written one get their leading separator;
                         // the first gets the prefix instead, so a skipped first value does not
                         // leave a stray space.
-                        writer.Write(nameString);
+                        writer.Write(separator);
                     }
                     if (isLiteral) {
                         writer.Write(stringValue ?? valueContents);

@@ -664,8 +664,7 @@ namespace Melviren.Mobile.Android
                 // Only a MessageServiceBinder is accepted. Any other binder leaves IsBound false.
                 if (service is MessageServiceBinder)
                 {
-                    var serviceBinder = ((MessageServiceBinder)service);
-                    activity.binder = serviceBinder;
+                    activity.binder = (MessageServiceBinder)service;
                     activity.IsBound = true;
                 }
             }

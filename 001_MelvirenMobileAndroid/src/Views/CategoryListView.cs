@@ -56,7 +56,7 @@ namespace Melviren.Mobile.Android.Views
 				if(item != null) {
 					string result;
 					if(item is bool?) {
-						if (!(bool)((bool?)item)) {
+						if (!(bool)item) {
 							continue;
 						}
 						result = name;

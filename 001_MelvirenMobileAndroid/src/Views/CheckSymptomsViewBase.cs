@@ -82,7 +82,6 @@ namespace Melviren.Mobile.Android.Views
                     case bool flag when !flag:
                         continue;
                     default:
-                        value = value as string ?? value;
                         break;
                 }
 

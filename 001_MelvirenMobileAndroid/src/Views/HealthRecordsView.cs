@@ -313,7 +313,7 @@ WriteLiteral(" class=\"list__item ons-list-item-inner list__item--chevron\"");
 
 WriteAttribute("onclick", " onclick=\"", "\"", new System.Tuple<string, object, bool>[]{
 new System.Tuple<string, object, bool>("", "InvokeCSharpWithAction(\'Record?Id=", true), 
-new System.Tuple<string, object, bool>("", Uri.EscapeDataString(Convert.ToString(item.RecordID, CultureInfo.InvariantCulture) ?? string.Empty), false), 
+new System.Tuple<string, object, bool>("", Uri.EscapeDataString(item.RecordID ?? string.Empty), false), 
 new System.Tuple<string, object, bool>("", "\')", true)
 });
 

@@ -184,8 +184,7 @@ WriteLiteral("\r\n");
                 {
                     try
                     {
-                        var cssClass = "Consultant";
-                        cssClass = item.ProviderType?.Replace(" ", string.Empty) ?? cssClass;
+                        var cssClass = item.ProviderType?.Replace(" ", string.Empty) ?? "Consultant";
                 
 
 WriteLiteral("                <div");

@@ -85,7 +85,7 @@ namespace Melviren.Mobile.Android
 		}
 	}
 
-	[IntentFilter(new string[] { "MessagesUpdated" }, Priority = -1000)]
+	[IntentFilter(new string[] { "MessagesUpdated" }, Priority = (int)IntentFilterPriority.LowPriority)]
 	[BroadcastReceiver(Exported = true)]
 	public class MessageNotificationReceiver : BroadcastReceiver
 	{

@@ -125,7 +125,7 @@ namespace Melviren.Mobile.Android
                             var originalSize = (dimensions.OutHeight > dimensions.OutWidth) ? dimensions.OutHeight : dimensions.OutWidth;
                             // Integer division: originalSize and width are both ints, so the ratio
                             // drops its fraction before widening to double. For example, 3000 /
-                            // 540 gives 5, not 5.55; an image no wider than width keeps ratio 1.0.
+                            // 540 gives 5, not 5.55; an image whose longer side is within width keeps ratio 1.0.
                             var ratio = originalSize  > width ? originalSize  / width : 1.0;
 
                             var options = new BitmapFactory.Options

@@ -16,8 +16,8 @@ namespace Melviren.Mobile.Android
             string title = "Melviren";
 
             Intent mainIntent = new Intent(context, typeof(MainActivity));
-            // A receiver has no activity stack, so NewTask is required. ClearTop reuses a running
-            // MainActivity rather than stacking another one.
+            // A receiver has no activity stack, so NewTask is required. ClearTop closes a running
+            // MainActivity, and the screens above it, rather than stacking another one.
             mainIntent.SetFlags(ActivityFlags.ClearTop | ActivityFlags.NewTask);
 
             // OneShot lets this intent fire only once. Request code 0 means every alarm produces a

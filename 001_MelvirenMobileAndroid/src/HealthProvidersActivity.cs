@@ -35,8 +35,8 @@ namespace Melviren.Mobile.Android
             WebView webView = FindViewById<WebView>(Resource.Id.webkit_hybrid);
             webView.Settings.JavaScriptEnabled = true;
             webView.SetWebViewClient(new ActivityWebViewClient(this, this));
-            // Assumes UserState.HealthProviders is non-null; only MessagesActivity fills in an
-            // empty one.
+            // Assumes UserState.HealthProviders is non-null; MessagesActivity, AddEditRecordActivity
+            // and NewHealthSnapshotActivity fill in an empty one.
             var providers = UserState.HealthProviders.Providers;
             ProviderResultsModel model = new ProviderResultsModel();
             // Search mode comes only from the "IsSearchResult" extra; without it the normal list

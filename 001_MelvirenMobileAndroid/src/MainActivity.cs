@@ -398,7 +398,7 @@ namespace Melviren.Mobile.Android
                 // Load profile image from records
                 LoadProfileImage();
 
-                // The spinner closes only after all loads above have been awaited.
+                // The spinner closes after the awaited loads above; the profile image may still be loading.
                 CloseProgressDialog();
                 _context.StartActivity(typeof(HealthScoreActivity));
                 ((MainActivity) _context).Finish();

@@ -135,7 +135,7 @@ namespace Melviren.Mobile.Android
                         }
 
                         int attachmentIndex = 0;
-                        // A missing or non-numeric index leaves 0, the first attachment; an index
+                        // An empty or non-numeric index leaves 0, the first attachment; an index
                         // past the end throws below.
                         int.TryParse(Idsplit[1], out attachmentIndex);
 

@@ -43,7 +43,7 @@ namespace Melviren.Mobile.Android
                 HealthProvider.IsSearchResult = true;
             }
 
-            // Overwrites the value set in either branch, so IsSearchResult always mirrors the
+            // Overwrites the value the search branch set, so IsSearchResult always mirrors the
             // intent extra.
             HealthProvider.IsSearchResult = searchResult;
             this.SelectedProvider = HealthProvider;
